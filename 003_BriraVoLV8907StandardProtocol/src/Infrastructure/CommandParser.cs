@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using BriraVo.LV8907.StandardProtocol.Communication;
+using BriraVo.LV8907.StandardProtocol.Enums.Communication;
+
+namespace BriraVo.LV8907.StandardProtocol.Infrastructure
+{
+    /// <summary>
+    /// Turns a split console line into a call on the platform state manager; args[0] is the command
+    /// and the rest are its arguments.
+    /// </summary>
+    internal class CommandParser : ICommandParser
+    {
+        private readonly IPlatformStateManager _platformStateManager;
+
+        public CommandParser(IPlatformStateManager platformStateManager)
+        {
+            _platformStateManager = platformStateManager;
+        }
+
+        /// <summary>
+        /// Returns true once a command is dispatched and false for unmatched Spi or enum values;
+        /// malformed arguments mostly raise ArgumentException.
+        /// </summary>
+        public bool TranslateCommand(string[] args)
+        {
+            // "start" and "stop" are checked before the enum lookup, as shortcuts for Enout
+            // Running and StandBy.
+            if (args[0].ToLower() == "start")
+            {
+                _platformStateManager.Enout(EnoutState.Running);
+                return true;
+            }
+
+            if (args[0].ToLower() == "stop")
+            {
+                _platformStateManager.Enout(EnoutState.StandBy);
+                return true;
+            }
+            CommandCode command;
+            // Enum.TryParse ignores case and also accepts numeric text, so "3" parses even when no
+            // member has that value.
+            if (!Enum.TryParse(args[0].ToLower(), true, out command)) throw new ArgumentException("Command not found");
+
+            switch (command)
+            {
+                case CommandCode.Idle:
+                    _platformStateManager.Idle();
+                    break;
+                case CommandCode.Enout:
+                    {
+                        EnoutState state;
+                        if (args.Length < 2 || !Enum.TryParse(args[1].ToLower(), true, out state))
+                        {
+                            if (args.Length < 2)
+                                throw new ArgumentException("Enout command mast have Enout state argument");
+                            throw new ArgumentException(string.Format("Enout Command doesn't have state {0}", args[1]));
+                        }
+                        _platformStateManager.Enout(state);
+                    }
+                    break;
+                case CommandCode.PortIn:
+                    _platformStateManager.Portin();
+                    break;
+                case CommandCode.RegisterRead:
+                    {
+                        string addr = args[1].ToLower();
+                        uint bAddress;
+                        // Addresses take hex with a "0x" or "x" prefix, otherwise decimal.
+                        if (ParseHexUint(addr, out bAddress))
+                            _platformStateManager.RegisterRead(bAddress);
+                        else
+                        {
+                            if (uint.TryParse(args[1].ToLower(), out bAddress))
+                                _platformStateManager.RegisterRead(bAddress);
+                            else
+                                throw new ArgumentException("RegisterRead Command must have 1 argument: RegisterRead [0x00 | x00 | 0]");
+                        }
+                    }
+                    break;
+                case CommandCode.RegisterWrite:
+                    {
+                        string addr = args[1].ToLower();
+                        string data = args[2].ToLower();
+                        uint bAddress;
+                        byte bData;
+                        // Data must fit a byte, so decimal data above 255 is rejected.
+                        bool  correctAddr = ParseHexUint(addr, out bAddress) || uint.TryParse(addr, out bAddress);
+                        bool correctData = ParseHexByte(data, out bData) || byte.TryParse(data, out bData);
+                        // If either value fails to parse, no write is sent.
+                        if (correctAddr && correctData)
+                            _platformStateManager.RegisterWrite(bAddress, bData);
+                    }
+                    break;
+                case CommandCode.Spi:
+                    {
+                        SpiState state;
+                        // Unlike the other commands, bad Spi arguments return false instead of
+                        // throwing.
+                        if (args.Length < 3 || !Enum.TryParse(args[1].ToLower(), true, out state)) return false;
+                        _platformStateManager.Spi(state);
+                    }
+                    break;
+                case CommandCode.StatusRead:
+                    _platformStateManager.StatusRead();
+                    break;
+                case CommandCode.AdcRead:
+                    _platformStateManager.AdcRead();
+                    break;
+                case CommandCode.FgRead:
+                    _platformStateManager.FgRead();
+                    break;
+                case CommandCode.Pwm:
+                    {
+                        PWMState state;
+                        short fr;
+                        short duty;
+                        // Frequency and duty are decimal shorts, -32768 to 32767.
+                        if (args.Length < 4 || !Enum.TryParse(args[1].ToLower(), true, out state) ||
+                            !short.TryParse(args[2].ToLower(), out fr) || !short.TryParse(args[3].ToLower(), out duty))
+                        {
+                            throw new ArgumentException("Pwm Command must have 3 arguments: pwm [PwmState] [Freq] [Duty]");
+                        }
+                        _platformStateManager.Pwm(state, fr, duty);
+                    }
+                    break;
+                // Reached by numeric command text that names no handled member.
+                default:
+                    return false;
+            }
+
+            return true;
+        }
+
+        private bool ParseHexByte(string addr, out byte bAddr)
+        {
+            bAddr = 0;
+            // Length of at least 3 rejects a bare prefix such as "0x".
+            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x")) return false;
+            // Only the first byte is kept: "0x1234" gives 0x12.
+            bAddr = StringToByteArray(addr.Split('x')[1])[0];
+            return true;
+        }
+        private bool ParseHexUint(string addr, out uint bAddr)
+        {
+            bAddr = 0x00;
+            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x")) return false;
+            // HexNumber does not accept a prefix, so the text after 'x' is parsed: "0xFF" gives
+            // 255.
+            if (uint.TryParse(addr.Split('x')[1], System.Globalization.NumberStyles.HexNumber, null, out bAddr))
+            {
+                return true;
+            }
+            return false;
+        }
+
+
+        public static byte[] StringToByteArray(string hex)
+        {
+            // Reads pairs of hex digits: "1F2A" gives {0x1F, 0x2A}.
+            return Enumerable.Range(0, hex.Length)
+                             .Where(x => x % 2 == 0)
+                             .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))
+                             .ToArray();
+        }
+    }
+}

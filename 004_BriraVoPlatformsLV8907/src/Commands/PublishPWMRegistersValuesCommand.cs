@@ -1,0 +1,14 @@
+using BriraVo.Common.Infrastructure;
+
+namespace BriraVo.Platforms.LV8907.Commands
+{
+    /// <summary>
+    /// Holds no payload; the command's type is the whole message.
+    /// </summary>
+    public class PublishPWMRegistersValuesCommand : IPlatformCommand
+    {
+        public PublishPWMRegistersValuesCommand()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace BriraVo.Platforms.LV8907.Data
+{
+    /// <summary>
+    /// PWM register contents: a brake flag and an unsigned duty cycle value.
+    /// </summary>
+    public class RegisterPWMData
+    {
+        public bool IsBrakeEnabe { get; set; }
+        public uint DutyCycle { get; set; }
+    }
+}
