@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.Core.MessageBox;
 using Prism.Mvvm;
 using Prism.Regions;

@@ -1,3 +1,4 @@
+using System.Windows;
 using Microsoft.Win32;
 
 namespace BriraVo.Core.Services
@@ -45,7 +46,8 @@ namespace BriraVo.Core.Services
                     break;
             }
 
-            bool? result = dlg.ShowDialog();
+            // Shown on the UI thread, because event handlers that ask for a path run on pool threads.
+            bool? result = Application.Current.Dispatcher.Invoke(() => dlg.ShowDialog());
             // ShowDialog returns a nullable result, so a null is treated the same as a cancel.
             return (result ?? false) ? dlg.FileName : string.Empty;
         }
