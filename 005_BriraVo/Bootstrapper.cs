@@ -10,6 +10,7 @@ using BriraVo.Core.MessageBox;
 using BriraVo.Core.Serialization;
 using BriraVo.Core.Services;
 using BriraVo.Core.Signature;
+using BriraVo.Platforms.LV8907;
 using CommonServiceLocator;
 using Prism.Events;
 using Prism.Modularity;
@@ -30,6 +31,7 @@ namespace BriraVo
         /// </summary>
         private static readonly Type[] ModuleTypes =
         {
+            typeof(LV8907PlatformModule)
         };
 
         public IUnityContainer Container { get; private set; }

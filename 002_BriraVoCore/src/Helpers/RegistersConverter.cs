@@ -160,5 +160,22 @@ namespace BriraVo.Core.Helpers
             var value = ByteHelper.BitArrayToByte(bits);
             return value;
         }
+
+        /// <summary>
+        /// The inverse of GetRegisterValue: gives every cell the bits of value that its range
+        /// covers, and rebuilds its bits.
+        /// </summary>
+        public static void SetRegisterValue(RowItem row, byte value)
+        {
+            foreach (var cell in row.Cells)
+            {
+                var rangeCells = cell.Group == null
+                    ? new List<CellItem> { cell }
+                    : row.Cells.Where(e => e.Group != null && e.Group.Name == cell.Group.Name).ToList();
+                var startIndex = rangeCells.Min(e => e.BitNumber);
+                cell.Value = (byte)((value >> startIndex) & ((1 << rangeCells.Count) - 1));
+                cell.CreateBitItems(cell.Value);
+            }
+        }
     }
 }

@@ -1,12 +1,8 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BriraVo.Common.Interfaces;
-using BriraVo.Common.Modules.BasePlugin;
-using BriraVo.Common.Modules.Main;
-using BriraVo.Common.Modules.VariableClasses;
-using BriraVo.Common.Modules.Exceptions;
 
 
 namespace BriraVo.Platforms.LV8907.RegistersConverters

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using BriraVo.Common.Utils;
 
 namespace BriraVo.Platforms.LV8907.RegistersConverters
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.Core.IViewManagement;
 using BriraVo.Platforms.LV8907.Windows.FaultWindow;
 using BriraVo.Platforms.LV8907.Windows.InverterWindow;

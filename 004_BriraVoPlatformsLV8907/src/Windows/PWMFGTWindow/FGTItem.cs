@@ -98,7 +98,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
 
         private int NumberOfPoles()
         {
-            var platform = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Common.Interfaces.IPlatformConfiguration>();
+            var platform = CommonServiceLocator.ServiceLocator.Current.GetInstance<Common.Interfaces.IPlatformConfiguration>();
 
             return platform.Subplatform.MotorParameters.NumberOfPoles;
         }
@@ -115,7 +115,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
         /// </summary>
         private byte RPMToCode(int rpm)
         {
-            var platform = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Common.Interfaces.IPlatformConfiguration>();
+            var platform = CommonServiceLocator.ServiceLocator.Current.GetInstance<Common.Interfaces.IPlatformConfiguration>();
 
             var numberOfPoles = platform.Subplatform.MotorParameters.NumberOfPoles;
             

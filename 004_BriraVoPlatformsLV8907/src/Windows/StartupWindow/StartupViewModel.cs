@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Prism.Commands;
-using BriraVo.Common.MVVM;
-using BriraVo.Common.Generics;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Platforms.LV8907.Commands;
 using BriraVo.Platforms.LV8907.Data;

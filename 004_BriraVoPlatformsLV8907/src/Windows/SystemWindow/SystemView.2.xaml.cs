@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.Common.Behaviors;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Platforms.LV8907.Commands;
@@ -18,11 +18,6 @@ namespace BriraVo.Platforms.LV8907.Windows.SystemWindow
     /// </summary>
     public partial class SystemView : INotifyFocus
     {
-        public SystemView()
-        {
-            InitializeComponent();
-        }
-
         [Dependency]
         public IEventAggregator EventAggregator { get; set; }
 
