@@ -10,6 +10,7 @@ using BriraVo.Core.MessageBox;
 using BriraVo.Core.Serialization;
 using BriraVo.Core.Services;
 using BriraVo.Core.Signature;
+using BriraVo.LV8907.StandardProtocol;
 using BriraVo.Platforms.LV8907;
 using CommonServiceLocator;
 using Prism.Events;
@@ -31,6 +32,7 @@ namespace BriraVo
         /// </summary>
         private static readonly Type[] ModuleTypes =
         {
+            typeof(StandardProtocolModule),
             typeof(LV8907PlatformModule)
         };
 

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
 using BriraVo.Common.Infrastructure;
@@ -50,9 +51,9 @@ namespace BriraVo.LV8907.StandardProtocol
             
             // These overrides give each handler this factory's instances instead of new ones from
             // the container.
-            var overrides = new CompositeResolverOverride(new DependencyOverride<IPlatformStateManager>(PlatformStateManager),
+            var overrides = new ResolverOverride[] { new DependencyOverride<IPlatformStateManager>(PlatformStateManager),
                 new DependencyOverride<ICommandTranslator>(CommandTranslator),
-                new DependencyOverride<IDeviceEventAggregator>(DeviceEventAggregator));
+                new DependencyOverride<IDeviceEventAggregator>(DeviceEventAggregator) };
 
             // Every type in this assembly that implements IPlatformCommandHandler is resolved
             // once; Send needs exactly one handler for each command type.

@@ -1,5 +1,5 @@
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
 using BriraVo.Common.Infrastructure;

@@ -17,6 +17,22 @@ namespace BriraVo.Tests
     /// </summary>
     internal static class TestProgram
     {
+        /// <summary>
+        /// The serial port of the board stand-in (stubs/Board/with-board sets it).
+        /// </summary>
+        public static string BoardPort
+        {
+            get { return Environment.GetEnvironmentVariable("LV8907_PORT"); }
+        }
+
+        /// <summary>
+        /// Lines written here reach the board stand-in's standard input (e.g. "stall").
+        /// </summary>
+        public static string BoardInput
+        {
+            get { return Environment.GetEnvironmentVariable("LV8907_BOARD_INPUT"); }
+        }
+
         public static string DataPath(string name)
         {
             return Path.Combine(AppContext.BaseDirectory, "Data", name);

@@ -4,7 +4,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
 
     using System.Linq;
     using Common.Infrastructure;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Platforms.LV8907.Commands;
     using Prism.Events;
     using Common.Data;

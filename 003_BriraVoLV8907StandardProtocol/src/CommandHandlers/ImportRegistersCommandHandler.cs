@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.Common.Data;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Common.Interfaces;

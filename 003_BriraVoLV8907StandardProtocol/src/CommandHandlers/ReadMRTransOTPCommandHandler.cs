@@ -7,7 +7,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
     using Common.Events;
     using Common.Infrastructure;
     using Common.Interfaces;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Platforms.LV8907.Commands;
     using Platforms.LV8907.Data;
     using Platforms.LV8907.Events;

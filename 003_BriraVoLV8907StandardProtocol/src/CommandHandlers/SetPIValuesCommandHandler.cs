@@ -11,7 +11,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
     using Communication;
     using Platforms.LV8907.Commands;
     using Platforms.LV8907.Data;
-    using StandardProtocol.Helpers;
+    using BriraVo.LV8907.StandardProtocol.Helpers;
 
     #endregion
 

@@ -27,7 +27,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
 
             // Duty cycle is sent in tenths; 37.5 becomes 375. The cast truncates, so 12.34 becomes
             // 123.
-            _platformStateManager.Pwm(command.IsEnable ? PWMState.Enabled : PWMState.Disabled, command.Frequency, (short)(command.DutyCycle * 10d));
+            _platformStateManager.Pwm(command.IsEnable ? PWMState.Enable : PWMState.Disable, command.Frequency, (short)(command.DutyCycle * 10d));
         }
     }
 }

@@ -25,8 +25,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
         {
             _eventAggregator.GetEvent<LogEvent>().Publish(new LogEventData("Set Spi state command has been sent"));
 
-            // IsActive true maps to PllPowerOff and false to PllStartup.
-            _platformStateManager.Spi(command.IsActive ? SpiState.PllPowerOff : SpiState.PllStartup);
+            _platformStateManager.Spi(command.IsActive ? SpiState.Active : SpiState.InActive);
         }
     }
 }

@@ -412,7 +412,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                     var rrm = new RegisterMultiResult { Result = data };
                     // The fault event is raised first. OnMultipleRegisterWrite below is always
                     // raised, on failure too, with the reply status.
-                    if (rrm.GetStatus() == DiagState.CommandFailed)
+                    if (rrm.GetStatus() == DiagState.Low)
                     {
                         if (OnCommandFault != null)
                         {
@@ -506,9 +506,9 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
             {
                 case 0x0301:
                     // Duty uses only the low 10 bits and the brake flag is bit 15: word 0x8123
-                    // gives duty 0x123 with Brk.
+                    // gives duty 0x123 with the brake enabled.
                     iPWM = word & 0x3ff;
-                    IWDTSEL = (word & 0x8000) != 0 ? BRKState.Brk : BRKState.Recover;
+                    IWDTSEL = (word & 0x8000) != 0 ? BRKState.Enable : BRKState.Disable;
                     if (_stateStorage.RegisterPwm == null
                     || _stateStorage.RegisterPwm.Duty != word
                     || _stateStorage.RegisterPwm.BRK != IWDTSEL)
@@ -591,7 +591,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         {
             var result = new StatusResult {Result = data};
 
-            if (result.GetStatus() == DiagState.CommandFailed && result.GetStatus() != _stateStorage.Status.DiagState)
+            if (result.GetStatus() == DiagState.Low && result.GetStatus() != _stateStorage.Status.DiagState)
             {
                 if (OnCommandFault != null)
                 {
@@ -767,7 +767,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
 
             // The register pairs are still applied after a failure report, so a failed reply can
             // update the cache.
-            if (result.GetStatus() == DiagState.CommandFailed)
+            if (result.GetStatus() == DiagState.Low)
             {
                 if (OnCommandFault != null)
                 {
@@ -815,7 +815,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         {
             var result = new RegisterResult {Result = data};
 
-            if (result.GetStatus() == DiagState.CommandFailed)
+            if (result.GetStatus() == DiagState.Low)
             {
                 if (OnCommandFault != null)
                 {
@@ -892,7 +892,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                 // Only two bits of the high byte belong to the duty, so duty tops out at 0x3FF
                 // (1023). Bit 7 is the brake flag.
                 var bb = (byte)(data & 0x3);
-                var brk = (data & 0x80) != 0 ? BRKState.Brk : BRKState.Recover;
+                var brk = (data & 0x80) != 0 ? BRKState.Enable : BRKState.Disable;
 
                 // A change in the brake flag alone is enough to raise OnRegisterPwmChanged.
                 if( rp == null || rp.Duty != modifyHigh( rp.Duty, bb ) || rp.BRK != brk ) {

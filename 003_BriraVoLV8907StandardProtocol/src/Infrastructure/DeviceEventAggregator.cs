@@ -6,7 +6,7 @@ using BriraVo.LV8907.StandardProtocol.Communication;
 using BriraVo.LV8907.StandardProtocol.Data.Rows;
 using BriraVo.LV8907.StandardProtocol.Enums.Communication;
 using BriraVo.LV8907.StandardProtocol.Infrastructure;
-using BriraVo.Common.Communication;
+using Registers = BriraVo.Platforms.LV8907.Data.Registers;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
 using BriraVo.Common.Interfaces;
@@ -15,7 +15,7 @@ using BriraVo.Platforms.LV8907.Data;
 using BriraVo.Platforms.LV8907.Events;
 using BriraVo.Platforms.LV8907.Helpers;
 using Prism.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using BriraVo.LV8907.StandardProtocol;
 
 #endregion

@@ -12,6 +12,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
         private readonly Communication.IPlatformStateManager _platformStateManager;
         private CancellationTokenSource _cts;
         private readonly ManualResetEvent _mre = new ManualResetEvent(false);
+        private int _loopThreadId;
 
         public QueryLooper(Communication.IPlatformStateManager platformStateManager)
         {
@@ -23,23 +24,27 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             // Storage is cleared before the first poll, so each run starts with no values from the
             // previous one.
             _platformStateManager.ResetStorage();
+            // Reset here rather than in Stop, so a Set left over from an earlier run is cleared
+            // and a second Stop still finds the loop's Set.
+            _mre.Reset();
             _cts = new CancellationTokenSource();
-            Task.Run(new Action(Action), _cts.Token);
+            // Not given the token: a Stop that comes before the task starts must still find the
+            // loop's Set, so the loop always runs and sees the cancel itself.
+            Task.Run(new Action(Action));
         }
 
         public void Stop()
         {
-            // The event must be reset before cancelling; otherwise a Set left over from an earlier
-            // run would let WaitOne return while the loop is still running.
-            _mre.Reset();
             _cts.Cancel();
-            // Blocks the caller until the loop exits, so a caller must not be the loop itself or
-            // it waits forever.
-            _mre.WaitOne();
+            // Blocks the caller until the loop exits. The loop itself gets here when the board goes
+            // offline under it (offline leads to Uninitialize); it must not wait for itself.
+            if (Thread.CurrentThread.ManagedThreadId != _loopThreadId)
+                _mre.WaitOne();
         }
 
         private void Action()
         {
+            _loopThreadId = Thread.CurrentThread.ManagedThreadId;
             try
             {
                 // Cancellation is checked after every step, so Stop waits for at most the command
@@ -78,10 +83,11 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             catch (OperationCanceledException)
             {
             }
-
-            // Runs after a normal exit or a cancel, releasing Stop; any other exception skips it
-            // and leaves Stop blocked.
-            _mre.Set();
+            finally
+            {
+                // Releases Stop however the loop ends, an exception included.
+                _mre.Set();
+            }
         }
     }
 }

@@ -1,0 +1,54 @@
+using System.Linq;
+using BriraVo.Common.Data;
+using BriraVo.Common.Events;
+using BriraVo.Common.Infrastructure;
+using BriraVo.Common.Interfaces;
+using BriraVo.Platforms.LV8907.Commands;
+using BriraVo.Platforms.LV8907.Data;
+using BriraVo.Platforms.LV8907.Events;
+using Prism.Events;
+using Unity;
+using Xunit;
+
+namespace BriraVo.Tests
+{
+    public class ConnectionTests
+    {
+        [Fact]
+        public void Connect_reads_the_board_and_disconnect_frees_the_port()
+        {
+            var container = TestProgram.CreateWithTestProfile();
+            container.Resolve<IPlatformConfiguration>().PortName = TestProgram.BoardPort;
+            var events = container.Resolve<IEventAggregator>();
+            var platform = container.Resolve<ICurrentPlatform>();
+
+            for (var connection = 0; connection < 2; connection++)
+            {
+                var online = Expectation<bool>.On<DeviceOnlineChangedEvent>(events, isOnline => isOnline);
+                var values = Expectation<BitByteRegister>.On<BitByteRegisterValueChangedEvent>(events, r => r.RegisterAddress == 0x302);
+                platform.Initialize();
+                online.Wait();
+                values.Wait();
+
+                var offline = Expectation<bool>.On<DeviceOnlineChangedEvent>(events, isOnline => !isOnline);
+                platform.Uninitialize();
+                offline.Wait();
+            }
+        }
+
+        [Fact]
+        public void A_missing_port_gives_a_connection_error_and_commands_are_dropped()
+        {
+            var container = TestProgram.CreateWithTestProfile();
+            container.Resolve<IPlatformConfiguration>().PortName = "/dev/lv8907-missing";
+            var error = Expectation<LogEventData>.On<LogEvent>(container.Resolve<IEventAggregator>(),
+                log => log.Status == LogEventStatus.Error && log.Content.StartsWith("Connection error"));
+            var platform = container.Resolve<ICurrentPlatform>();
+
+            platform.Send(new RunCommand());
+            platform.Initialize();
+
+            error.Wait();
+        }
+    }
+}
