@@ -28,6 +28,7 @@ namespace BriraVo
         private SubplatformConfigurationData _selectedSubplatform;
         private ViewItemInfo _selectedTab;
         private IViewModel _currentTab;
+        private bool _isProfileApplied;
         private bool _isOnline;
         private bool _isBusy;
         private string _busyMessage;
@@ -68,6 +69,7 @@ namespace BriraVo
                 if (value == null || !_subplatformProvider.PrepareConfiguration(value))
                     return;
 
+                _isProfileApplied = true;
                 _eventAggregator.GetEvent<SubplatformChangedEvent>().Publish(value);
                 if (SelectedTab != null)
                     ShowTab(SelectedTab);
@@ -77,7 +79,8 @@ namespace BriraVo
         public IList<ViewItemInfo> Tabs { get; private set; }
 
         /// <summary>
-        /// The tab's view model is made when the tab is shown and unloaded when it is left.
+        /// The tab's view model is made when the tab is shown and unloaded when it is left. The
+        /// tabs work on the applied profile, so none is made before a profile is chosen.
         /// </summary>
         public ViewItemInfo SelectedTab
         {
@@ -118,7 +121,7 @@ namespace BriraVo
         private void ShowTab(ViewItemInfo tab)
         {
             (_currentTab as ITab)?.Unload();
-            _currentTab = tab == null ? null : (IViewModel)_container.Resolve<object>(tab.ViewModelId);
+            _currentTab = tab == null || !_isProfileApplied ? null : (IViewModel)_container.Resolve<object>(tab.ViewModelId);
             OnPropertyChanged(() => CurrentTabView);
 
             // A tab made while the board is online has missed the online event; it is told again
