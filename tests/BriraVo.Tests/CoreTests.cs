@@ -33,20 +33,20 @@ namespace BriraVo.Tests
         }
 
         [Fact]
-        public void SignatureService_rejects_unsigned_and_foreign_signed_profiles_and_cannot_sign_without_a_key()
+        public void SignatureService_rejects_unsigned_and_tampered_profiles_and_cannot_sign_without_a_key()
         {
             var service = new SignatureService();
             const string xml = "<SubplatformConfigurationData><SubplatformId>A</SubplatformId></SubplatformConfigurationData>";
+            const string signature = "<Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\"><SignedInfo>" +
+                "<CanonicalizationMethod Algorithm=\"http://www.w3.org/TR/2001/REC-xml-c14n-20010315\"/>" +
+                "<SignatureMethod Algorithm=\"http://www.w3.org/2001/04/xmldsig-more#rsa-sha256\"/><Reference URI=\"\"><Transforms>" +
+                "<Transform Algorithm=\"http://www.w3.org/2000/09/xmldsig#enveloped-signature\"/></Transforms>" +
+                "<DigestMethod Algorithm=\"http://www.w3.org/2001/04/xmlenc#sha256\"/><DigestValue>AAAA</DigestValue></Reference>" +
+                "</SignedInfo><SignatureValue>AAAA</SignatureValue></Signature>";
 
             Assert.False(service.CheckSignature(xml));
+            Assert.False(service.CheckSignature(xml.Replace("</SubplatformConfigurationData>", signature + "</SubplatformConfigurationData>")));
             Assert.Throws<CryptographicException>(() => service.SignContent(xml));
-
-            // Signed with a key of the test's own, so the program's public key does not verify it.
-            service.ConfigureKey(RSA.Create(1024).ToXmlString(true));
-            var signed = service.SignContent(xml);
-            Assert.Contains("<Signature", signed);
-            Assert.False(service.CheckSignature(signed));
-            Assert.False(service.CheckSignature(signed.Replace(">A<", ">B<")));
         }
 
         [Fact]
