@@ -6,6 +6,7 @@ using System.Windows;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Console.Formatter;
 using BriraVo.Core.COMPort;
+using BriraVo.Core.IViewManagement;
 using BriraVo.Core.MessageBox;
 using BriraVo.Core.Serialization;
 using BriraVo.Core.Services;
@@ -45,6 +46,7 @@ namespace BriraVo
             var shell = Container.Resolve<Shell>();
             Application.Current.MainWindow = shell;
             shell.Show();
+            Container.Resolve<IEventAggregator>().GetEvent<ApplicationInitializedEvent>().Publish(null);
         }
 
         public IUnityContainer CreateContainer()
