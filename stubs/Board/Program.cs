@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Xml.Linq;
 
@@ -11,8 +10,6 @@ namespace Board
     internal static class Program
     {
         private const int Baud = 34800;
-
-        private static bool _trace;
 
         private static int Main(string[] args)
         {
@@ -23,10 +20,8 @@ namespace Board
             }
 
             var board = new BoardState(XDocument.Load(args[1]));
-            _trace = Environment.GetEnvironmentVariable("BOARD_TRACE") == "1";
 
             using var port = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-            MakeRaw(port);
 
             new Thread(() => ReadCommands(board)) { IsBackground = true, Name = "stdin" }.Start();
             Console.Error.WriteLine($"board ready on {args[0]}");
@@ -82,7 +77,6 @@ namespace Board
                         continue;
                     }
 
-                    if (_trace) Console.Error.WriteLine($"board: request 0x{code:X2}");
                     var reply = board.Handle(header, block);
                     Thread.Sleep(TimeSpan.FromSeconds(reply.Length * 10.0 / Baud));
                     port.Write(reply, 0, reply.Length);
@@ -125,27 +119,6 @@ namespace Board
             catch (IOException)
             {
             }
-        }
-
-        [DllImport("libc", SetLastError = true)]
-        private static extern int tcgetattr(int fd, byte[] termios);
-
-        [DllImport("libc", SetLastError = true)]
-        private static extern int tcsetattr(int fd, int optionalActions, byte[] termios);
-
-        [DllImport("libc")]
-        private static extern void cfmakeraw(byte[] termios);
-
-        /// <summary>No echo, no line editing, no character translation on the board's end of the line.</summary>
-        private static void MakeRaw(FileStream port)
-        {
-            var fd = (int)port.SafeFileHandle.DangerousGetHandle();
-            var termios = new byte[256];
-            if (tcgetattr(fd, termios) != 0)
-                return;
-            cfmakeraw(termios);
-            if (tcsetattr(fd, 0, termios) != 0)
-                Console.Error.WriteLine($"board: tcsetattr failed ({Marshal.GetLastPInvokeError()})");
         }
     }
 }
