@@ -1,5 +1,6 @@
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
+using BriraVo.Common.Exceptions;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Common.Interfaces;
 using Prism.Events;
@@ -9,7 +10,8 @@ namespace BriraVo
 {
     /// <summary>
     /// Talks to the board through the protocol that the chosen profile names. Commands sent while
-    /// no protocol is initialized are dropped.
+    /// no protocol is initialized are dropped; a value that does not fit the register map is
+    /// reported in the console and nothing is written.
     /// </summary>
     public class CurrentPlatform : ICurrentPlatform
     {
@@ -45,7 +47,14 @@ namespace BriraVo
 
         public void Send(IPlatformCommand command)
         {
-            _protocol?.Send(command);
+            try
+            {
+                _protocol?.Send(command);
+            }
+            catch (InvalidRegisterConfigurationException e)
+            {
+                _eventAggregator.GetEvent<LogEvent>().Publish(new LogEventData(e.Message, LogEventStatus.Error));
+            }
         }
     }
 }

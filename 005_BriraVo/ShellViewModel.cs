@@ -124,10 +124,10 @@ namespace BriraVo
             _currentTab = tab == null || !_isProfileApplied ? null : (IViewModel)_container.Resolve<object>(tab.ViewModelId);
             OnPropertyChanged(() => CurrentTabView);
 
-            // A tab made while the board is online has missed the online event; it is told again
+            // A tab made while the board is online has missed the online event; it alone is told
             // so it asks for its values.
-            if (_currentTab != null && _isOnline)
-                _eventAggregator.GetEvent<DeviceOnlineChangedEvent>().Publish(true);
+            if (_isOnline)
+                (_currentTab as ITab)?.DeviceOnlineChanged(true);
         }
 
         private void BusyIndicatorValueChanged(BusyIndicatorData data)

@@ -20,17 +20,13 @@ namespace Board
         private readonly int _poles;
 
         private bool _running;
-        private byte _spi;
         private bool _pwmOn;
-        private int _pwmFrequency, _pwmDuty;
+        private int _pwmDuty;
         private bool _demo;
         private long _demoStart;
         private int _demoInterval, _demoStep, _demoDelay;
-        private byte[] _nvm = Array.Empty<byte>();
-        private Dictionary<int, byte> _mcu = new Dictionary<int, byte>();
         private int _saves;
-
-        public volatile bool Stalled;
+        private volatile bool _stalled;
 
         public BoardState(XDocument profile)
         {
@@ -58,12 +54,28 @@ namespace Board
             }
             _main = _map.Where(a => !IsStatus(a) && !otpRows.Contains(a)).OrderBy(a => a).ToList();
             _otp = otpRows.OrderBy(a => a).ToList();
-            _poles = (int?)root.Element("MotorParameters")?.Element("NumberOfPoles") is int p && p > 0 ? p : 4;
+            var poles = (int?)root.Element("MotorParameters")?.Element("NumberOfPoles") ?? 0;
+            _poles = poles > 0 ? poles : 4;
         }
 
-        private static bool IsStatus(int address) => address >= StatusFirst && address <= StatusLast;
+        /// <summary>
+        /// A stalled rotor stops turning and, while the motor is driven, is reported as locked (CPO).
+        /// </summary>
+        public bool Stalled
+        {
+            get { return _stalled; }
+            set { _stalled = value; }
+        }
 
-        private bool Moving => _running || _demo;
+        private static bool IsStatus(int address)
+        {
+            return address >= StatusFirst && address <= StatusLast;
+        }
+
+        private bool Moving
+        {
+            get { return _running || _demo; }
+        }
 
         /// <summary>PWM duty in tenths of %: the demo ramp while the demo runs, else the last PWM setting.</summary>
         private int Duty
@@ -77,10 +89,21 @@ namespace Board
             }
         }
 
-        private byte[] Status => new[] { (byte)(Stalled && Moving ? 0x01 : 0x00), (byte)0, (byte)0 };
+        private bool IsFault
+        {
+            get { return Stalled && Moving; }
+        }
 
-        private byte Read(int address) =>
-            IsStatus(address) ? Status[address - StatusFirst] : _memory.GetValueOrDefault(address);
+        /// <summary>Status rows 0x201-0x203 (D0-D2): CPO, bit 0 of D0, while the rotor is locked.</summary>
+        private byte[] Status
+        {
+            get { return new[] { (byte)(IsFault ? 0x01 : 0x00), (byte)0, (byte)0 }; }
+        }
+
+        private byte Read(int address)
+        {
+            return IsStatus(address) ? Status[address - StatusFirst] : _memory.GetValueOrDefault(address);
+        }
 
         private void Write(int address, byte value)
         {
@@ -95,31 +118,22 @@ namespace Board
                 if (request[0] == 0x10)
                     return Dump(request[2]);
 
+                // Requests not handled below (0x03 SPI, 0x34 MCU save) are answered with their echo.
                 var r = (byte[])request.Clone();
                 var address = request[2] | request[3] << 8;
                 switch (request[0])
                 {
-                    case 0x03:
-                        _spi = request[2];
-                        r[2] = _spi;
-                        break;
                     case 0x04:
                         _running = request[2] != 0;
                         break;
                     case 0x05:
                         r[2] = (byte)(_running ? 1 : 0);
-                        r[3] = 1;
+                        r[3] = (byte)(IsFault ? 0 : 1);
                         break;
                     case 0x0B:
                         var start = request[3] | request[4] << 8;
                         for (var i = 0; i < Math.Min(request[2], (byte)4); i++)
                             Write(start + i, request[5 + i]);
-                        break;
-                    case 0x11:
-                        var data = BlockData(block);
-                        for (var i = 0; i + 2 < data.Length; i += 3)
-                            Write(data[i] | data[i + 1] << 8, data[i + 2]);
-                        r[5] = (byte)(data.Length > 0 && data.Length % 3 == 0 ? 1 : 0);
                         break;
                     case 0x12:
                     case 0x13:
@@ -129,9 +143,8 @@ namespace Board
                         r[5] = 1;
                         break;
                     case 0x14:
-                        var status = Status;
-                        Array.Copy(status, 0, r, 2, 3);
-                        var diags = status.Any(b => b != 0) ? 1 << 5 : 0;
+                        Array.Copy(Status, 0, r, 2, 3);
+                        var diags = IsFault ? 1 << 5 : 0;
                         r[5] = (byte)(diags | (Moving ? 6 : 2));
                         break;
                     case 0x20:
@@ -143,20 +156,21 @@ namespace Board
                         break;
                     case 0x30:
                         _pwmOn = request[2] != 0;
-                        _pwmFrequency = request[3] | request[4] << 8;
                         _pwmDuty = (short)(request[5] | request[6] << 8);
                         break;
                     case 0x31:
                         var rpm = Moving && !Stalled ? Duty * 3 : 0;
                         var period = rpm > 0 ? (int)(60e6 * 2 / ((double)rpm * _poles)) : 0;
-                        BitConverter.TryWriteBytes(r.AsSpan(2, 4), period);
+                        PutLE16(r, 2, period);
+                        PutLE16(r, 4, period >> 16);
                         break;
                     case 0x32:
+                        // Without a block the main registers are saved (NVM), with one the block is
+                        // the OTP image; crc is the low byte of the sum of what was saved.
                         byte[] saved;
                         if (block == null)
                         {
                             saved = _main.Select(a => _memory[a]).ToArray();
-                            _nvm = saved;
                         }
                         else
                         {
@@ -176,9 +190,6 @@ namespace Board
                         _demoStep = 4 << Math.Min((int)request[4], 3);
                         _demoDelay = new[] { 500, 3000, 10000, 30000 }[Math.Min((int)request[5], 3)];
                         break;
-                    case 0x34:
-                        _mcu = new Dictionary<int, byte>(_memory);
-                        break;
                 }
                 r[10] = Program.Checksum(r, 0, 10);
                 return r;
@@ -188,32 +199,46 @@ namespace Board
         /// <summary>0x10: 11-byte frame, then a block [area, (lo, hi, data)..., checksum] whose length is in bytes 2-3.</summary>
         private byte[] Dump(byte area)
         {
-            var rows = area switch
+            var addresses = new List<int>();
+            var values = new List<byte>();
+            switch (area)
             {
-                1 => _map.Where(a => a < 0x100).Select(a => (a, Read(a))).ToList(),
-                2 => _map.Where(a => a >= 0x100 && !IsStatus(a)).Select(a => (a, Read(a))).ToList(),
-                3 => _otp.Take(_main.Count).Select((a, i) => (a, Read(_main[i]))).ToList(),
-                _ => new List<(int, byte)>()
-            };
-            var extra = 3 * rows.Count + 2;
+                case 1:
+                    addresses = _map.Where(a => a < 0x100).ToList();
+                    values = addresses.Select(Read).ToList();
+                    break;
+                case 2:
+                    addresses = _map.Where(a => a >= 0x100 && !IsStatus(a)).ToList();
+                    values = addresses.Select(Read).ToList();
+                    break;
+                case 3:
+                    // The main registers as they would be burnt into the OTP rows.
+                    addresses = _otp.Take(_main.Count).ToList();
+                    values = _main.Take(addresses.Count).Select(Read).ToList();
+                    break;
+            }
+            var extra = 3 * addresses.Count + 2;
             var r = new byte[11 + extra];
             r[0] = 0x10;
             r[1] = 0x0B;
             PutLE16(r, 2, extra);
-            r[5] = (byte)(area is >= 1 and <= 3 ? 1 : 0);
+            r[5] = (byte)(area >= 1 && area <= 3 ? 1 : 0);
             r[10] = Program.Checksum(r, 0, 10);
             r[11] = area;
-            for (var i = 0; i < rows.Count; i++)
+            for (var i = 0; i < addresses.Count; i++)
             {
-                PutLE16(r, 12 + 3 * i, rows[i].Item1);
-                r[14 + 3 * i] = rows[i].Item2;
+                PutLE16(r, 12 + 3 * i, addresses[i]);
+                r[14 + 3 * i] = values[i];
             }
-            r[^1] = Program.Checksum(r, 11, extra - 1);
+            r[r.Length - 1] = Program.Checksum(r, 11, extra - 1);
             return r;
         }
 
         /// <summary>The data of a request block [code, data..., checksum].</summary>
-        private static byte[] BlockData(byte[] block) => block != null && block.Length > 2 ? block[1..^1] : Array.Empty<byte>();
+        private static byte[] BlockData(byte[] block)
+        {
+            return block.Skip(1).Take(Math.Max(block.Length - 2, 0)).ToArray();
+        }
 
         private static void PutLE16(byte[] bytes, int index, int value)
         {

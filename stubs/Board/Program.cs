@@ -21,18 +21,19 @@ namespace Board
 
             var board = new BoardState(XDocument.Load(args[1]));
 
-            using var port = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-
-            new Thread(() => ReadCommands(board)) { IsBackground = true, Name = "stdin" }.Start();
-            Console.Error.WriteLine($"board ready on {args[0]}");
-
-            try
+            using (var port = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
             {
-                Serve(port, board);
-            }
-            catch (IOException e)
-            {
-                Console.Error.WriteLine($"board: port closed ({e.Message})");
+                new Thread(() => ReadCommands(board)) { IsBackground = true, Name = "stdin" }.Start();
+                Console.Error.WriteLine($"board ready on {args[0]}");
+
+                try
+                {
+                    Serve(port, board);
+                }
+                catch (IOException e)
+                {
+                    Console.Error.WriteLine($"board: port closed ({e.Message})");
+                }
             }
             return 0;
         }
@@ -61,7 +62,7 @@ namespace Board
                     }
 
                     var code = input[0];
-                    var blockLength = code is 0x11 or 0x32 ? (short)(input[2] | input[3] << 8) : 0;
+                    var blockLength = code == 0x32 ? (short)(input[2] | input[3] << 8) : 0;
                     if (blockLength < 0)
                         blockLength = 0;
                     if (input.Count < 11 + blockLength)
@@ -71,7 +72,7 @@ namespace Board
                     var block = blockLength > 0 ? input.GetRange(11, blockLength).ToArray() : null;
                     input.RemoveRange(0, 11 + blockLength);
 
-                    if (block != null && Checksum(block, 0, block.Length - 1) != block[^1])
+                    if (block != null && Checksum(block, 0, block.Length - 1) != block[block.Length - 1])
                     {
                         Console.Error.WriteLine($"board: request 0x{code:X2} block checksum bad, no reply");
                         continue;

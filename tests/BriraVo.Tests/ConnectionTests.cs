@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
@@ -21,6 +23,7 @@ namespace BriraVo.Tests
             container.Resolve<IPlatformConfiguration>().PortName = TestProgram.BoardPort;
             var events = container.Resolve<IEventAggregator>();
             var platform = container.Resolve<ICurrentPlatform>();
+            var port = new FileInfo(TestProgram.BoardPort).ResolveLinkTarget(true).FullName;
 
             for (var connection = 0; connection < 2; connection++)
             {
@@ -33,7 +36,13 @@ namespace BriraVo.Tests
                 var offline = Expectation<bool>.On<DeviceOnlineChangedEvent>(events, isOnline => !isOnline);
                 platform.Uninitialize();
                 offline.Wait();
+                Wait.Until(() => !OpenFiles().Contains(port));
             }
+        }
+
+        private static List<string> OpenFiles()
+        {
+            return new DirectoryInfo("/proc/self/fd").GetFiles().Select(fd => fd.LinkTarget).ToList();
         }
 
         [Fact]

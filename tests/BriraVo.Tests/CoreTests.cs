@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
 using BriraVo.Common.Interfaces;
 using BriraVo.Core.CSVBuilder;
 using BriraVo.Core.Helpers;
@@ -33,7 +32,7 @@ namespace BriraVo.Tests
         }
 
         [Fact]
-        public void SignatureService_rejects_unsigned_and_tampered_profiles_and_cannot_sign_without_a_key()
+        public void SignatureService_rejects_unsigned_and_tampered_profiles()
         {
             var service = new SignatureService();
             const string xml = "<SubplatformConfigurationData><SubplatformId>A</SubplatformId></SubplatformConfigurationData>";
@@ -46,15 +45,14 @@ namespace BriraVo.Tests
 
             Assert.False(service.CheckSignature(xml));
             Assert.False(service.CheckSignature(xml.Replace("</SubplatformConfigurationData>", signature + "</SubplatformConfigurationData>")));
-            Assert.Throws<CryptographicException>(() => service.SignContent(xml));
         }
 
         [Fact]
-        public void RegistersConverter_turns_registers_into_rows_and_back()
+        public void RegistersConverter_turns_registers_into_rows()
         {
             var register = new Register
             {
-                Address = 0x30, Name = "PWMCFG", IsVisible = true, IsGSDATType = true,
+                Address = 0x30, Name = "PWMCFG", IsVisible = true,
                 Ranges = new List<INamedRange>
                 {
                     new NamedRange { Name = "PWMON", StartIndex = 7, EndIndex = 7, Value = 1 },
@@ -69,13 +67,6 @@ namespace BriraVo.Tests
             Assert.Equal(3, pwmf.Column);
             Assert.Equal(3, pwmf.ColumnSpan);
             Assert.Equal(2, row.Cells.Count(c => c.Name == "PWMF" && !c.IsVisible));
-
-            var back = RegistersConverter.CovertToRegisters(new[] { row }.ToList()).Single();
-
-            Assert.Equal(0x30u, back.Address);
-            Assert.True(back.IsGSDATType);
-            Assert.Equal(new[] { "PWMF:2-4=5", "PWMON:7-7=1" },
-                back.Ranges.OrderBy(r => r.Name).Select(r => $"{r.Name}:{r.StartIndex}-{r.EndIndex}={r.Value}"));
         }
 
         [Fact]

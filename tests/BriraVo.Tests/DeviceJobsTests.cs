@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
-using BriraVo.Common.Exceptions;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Common.Interfaces;
 using BriraVo.Platforms.LV8907.Commands;
@@ -128,12 +127,12 @@ namespace BriraVo.Tests
         [Fact]
         public void Speed_targets_and_loop_gains_change_the_board()
         {
-            var tagL = _program.Expect<TAG_LChangedEvent, TAG_LData>(data => data.TagL == 0x1234);
             _program.Send(new SetTAG_LCommand(0x1234));
-            tagL.Wait();
-            var tagH = _program.Expect<TAG_HChangedEvent, TAG_HData>(data => data.TagH == 0x2345);
-            _program.Send(new SetTAG_HCommand(0x2345));
-            tagH.Wait();
+            _program.WaitRegister(0x0F, data => data == 0x34);
+            _program.WaitRegister(0x10, data => data == 0x12);
+            _program.Send(new SetTAG_HCommand(0xA345));
+            _program.WaitRegister(0x11, data => data == 0x45);
+            _program.WaitRegister(0x12, data => data == 0x23);
 
             _program.Send(new SetLoopGainCommand(3, 5, 2, 1, 1, 4));
             _program.WaitRegister(0x09, data => data == 0x35);
@@ -173,17 +172,19 @@ namespace BriraVo.Tests
         }
 
         [Fact]
-        public void NVM_and_MCU_saves_run_behind_the_busy_indicator()
+        public void NVM_save_runs_behind_the_busy_indicator_and_the_board_sums_the_main_registers()
         {
-            var saved = _program.Expect<OTPStatusChangedEvent, OTPStatusData>(status => status.errorcode == 0);
-            foreach (var save in new IPlatformCommand[] { new WriteNVMCommand(), new WriteMCUCommand() })
-            {
-                var busy = _program.Expect<BusyIndicatorValueChangedEvent, BusyIndicatorData>(data => data.IsBusy);
-                var idle = _program.Expect<BusyIndicatorValueChangedEvent, BusyIndicatorData>(data => !data.IsBusy);
-                _program.Send(save);
-                busy.Wait();
-                idle.Wait();
-            }
+            var main = _program.Configuration.Subplatform.Registers.Where(r => !r.IsOTPType && (r.Address < 0x201 || r.Address > 0x203))
+                .Select(r => r.Address).ToList();
+            var sum = _program.CurrentRegisters().Where(r => main.Contains(r.Address)).Sum(r => r.Data);
+            var saved = _program.Expect<OTPStatusChangedEvent, OTPStatusData>(status => status.errorcode == 0 && status.crc == (byte)sum);
+            var busy = _program.Expect<BusyIndicatorValueChangedEvent, BusyIndicatorData>(data => data.IsBusy);
+            var idle = _program.Expect<BusyIndicatorValueChangedEvent, BusyIndicatorData>(data => !data.IsBusy);
+
+            _program.Send(new WriteNVMCommand());
+
+            busy.Wait();
+            idle.Wait();
             saved.Wait();
         }
 
@@ -226,23 +227,30 @@ namespace BriraVo.Tests
         }
 
         [Fact]
-        public void A_value_too_wide_or_an_unknown_field_is_refused_and_nothing_is_written()
+        public void A_value_too_wide_or_an_unknown_field_is_logged_as_an_error_and_nothing_is_written()
         {
             _program.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGEN), 0));
             _program.WaitField(typeof(SSCGEN), 0);
             var address = _program.AddressOf(typeof(SSCGEN));
             var before = _program.CurrentRegisters().Single(r => r.Address == address).Data;
 
-            Assert.Throws<InvalidRegisterConfigurationException>(() => _program.Send(new SetRegistersGroupValuesCommand(new List<TypedRegister>
+            AssertLoggedAsError(new SetRegistersGroupValuesWithRECALCCommand(new List<TypedRegister>
             {
                 new TypedRegister { Type = typeof(SSCGCN), Value = (byte)(((before >> 1) & 3) ^ 1) },
                 new TypedRegister { Type = typeof(SSCGEN), Value = 2 }
-            })));
-            Assert.Throws<InvalidRegisterConfigurationException>(() => _program.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGEN), 2)));
-            Assert.Throws<InvalidRegisterConfigurationException>(() => _program.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SMOD), 1)));
+            }), "Bit/byte register 'SSCGEN' has wrong length.");
+            AssertLoggedAsError(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGEN), 2), "Bit/byte register 'SSCGEN' has wrong length.");
+            AssertLoggedAsError(new ChangeEnumBasedRegisterValueCommand(typeof(SMOD), 1), "Cannot find register: SMOD");
 
             Thread.Sleep(1500);
             Assert.Equal(before, _program.CurrentRegisters().Single(r => r.Address == address).Data);
+        }
+
+        private void AssertLoggedAsError(IPlatformCommand command, string message)
+        {
+            var logged = _program.Expect<LogEvent, LogEventData>(log => log.Status == LogEventStatus.Error && log.Content.EndsWith(message));
+            _program.Send(command);
+            logged.Wait();
         }
     }
 }

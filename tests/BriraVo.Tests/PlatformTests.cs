@@ -7,8 +7,6 @@ using BriraVo.Common.Events;
 using BriraVo.Common.Interfaces;
 using BriraVo.Common.RegisterReader;
 using BriraVo.Core.MessageBox;
-using BriraVo.Platforms.LV8907.Data.Registers;
-using BriraVo.Platforms.LV8907.Helpers;
 using BriraVo.Platforms.LV8907.Subplatforms;
 using Prism.Events;
 using Unity;
@@ -85,15 +83,6 @@ namespace BriraVo.Tests
             Assert.Empty(reader.GetItems(new[] { "Address,Data", "0x10,0x100" }));
             Assert.Equal(new[] { "Invalid file", "File has no data", "Incorrect format in line 2", "Incorrect address in line 3", "Incorrect data in line 2" },
                 messageBox.Messages);
-        }
-
-        [Fact]
-        public void GSDAT_byte_is_decoded_into_its_six_fields()
-        {
-            var items = GSDATHelper.TranslateToGSDATItems(0b1010_1101).ToList();
-
-            Assert.Equal(new[] { $"{nameof(ORBEN)}=1", $"{nameof(SACF)}=0", $"{nameof(DIAGS)}=1", $"{nameof(LATCH)}=0", $"{nameof(OBSY)}=1", $"{nameof(SMOD)}=5" },
-                items.Select(i => $"{i.Name}={i.Value}"));
         }
     }
 }

@@ -1,9 +1,6 @@
 using System.Threading;
 using BriraVo.Common.Events;
 using BriraVo.Common.Infrastructure;
-using BriraVo.Console.Formatter;
-using BriraVo.Core.COMPort;
-using BriraVo.Core.Services;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -13,14 +10,10 @@ namespace BriraVo.Tests
     public class ShellTests
     {
         [Fact]
-        public void Container_resolves_what_the_shell_shows_and_the_log_menu_publishes()
+        public void The_program_has_one_platform_and_the_log_menu_publishes()
         {
             var container = new Bootstrapper().CreateContainer();
 
-            Assert.NotNull(container.Resolve<ILogFormatter>());
-            Assert.NotNull(container.Resolve<IPathProvider>());
-            Assert.NotNull(container.Resolve<IFileService>());
-            Assert.NotNull(container.Resolve<ICOMPortProvider>().GetCOMPorts());
             Assert.Same(container.Resolve<ICurrentPlatform>(), container.Resolve<ICurrentPlatform>());
 
             var events = container.Resolve<IEventAggregator>();

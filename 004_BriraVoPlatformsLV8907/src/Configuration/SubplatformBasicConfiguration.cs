@@ -4,14 +4,17 @@ namespace BriraVo.Platforms.LV8907.Configuration
 
     using Common.Interfaces;
 
+    using Data.SubmoduleConfiguration;
+
     /// <summary>
-    /// The applied board profile; empty until SubplatformProvider.PrepareConfiguration fills it.
+    /// The applied board profile; empty, with blank motor parameters, until
+    /// SubplatformProvider.PrepareConfiguration fills it.
     /// </summary>
     public class SubplatformBasicConfiguration : ISubplatformBasicConfiguration
     {
         public string SubplatformId { get; set; }
         public string ProtocolId { get; set; }
-        public IMotorParameters MotorParameters { get; set; }
+        public IMotorParameters MotorParameters { get; set; } = new MotorParameters();
         public string TimersProperties { get; set; }
         public IEnumerable<IRegister> Registers { get; set; }
     }

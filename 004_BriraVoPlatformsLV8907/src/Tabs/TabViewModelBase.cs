@@ -82,6 +82,11 @@ namespace BriraVo.Platforms.LV8907.Tabs
             EventAggregator.GetEvent<DeviceEnoutStateChangedEvent>().Unsubscribe(DeviceEnoutStateChangedEventAction);
         }
 
+        public void DeviceOnlineChanged(bool isConnected)
+        {
+            DeviceOnlineChangedAction(isConnected);
+        }
+
         protected virtual void DeviceOnlineChangedAction(bool isConnected)
         {
             IsConnected = isConnected;

@@ -11,13 +11,12 @@ namespace Prism.Events
     {
         private readonly List<Action<TPayload>> _subscribers = new List<Action<TPayload>>();
 
-        public SubscriptionToken Subscribe(Action<TPayload> action)
+        public void Subscribe(Action<TPayload> action)
         {
             lock (_subscribers)
             {
                 _subscribers.Add(action);
             }
-            return new SubscriptionToken();
         }
 
         /// <summary>

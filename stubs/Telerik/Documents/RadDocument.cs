@@ -8,7 +8,7 @@ namespace Telerik.Windows.Documents.Model
         public RadDocument(IList<string> paragraphs)
         {
             Paragraphs = paragraphs;
-            CaretPosition = new DocumentPosition(this);
+            CaretPosition = new DocumentPosition();
         }
 
         public IList<string> Paragraphs { get; private set; }
@@ -17,22 +17,13 @@ namespace Telerik.Windows.Documents.Model
     }
 
     /// <summary>
-    /// A position in a document, counted in characters of its text.
+    /// The caret of a document; the text box that shows the document scrolls to its end, so
+    /// moving the caret there changes nothing shown.
     /// </summary>
     public class DocumentPosition
     {
-        private readonly RadDocument _document;
-
-        public DocumentPosition(RadDocument document)
-        {
-            _document = document;
-        }
-
-        public int Offset { get; private set; }
-
         public void MoveToLastPositionInDocument()
         {
-            Offset = string.Join("\n", _document.Paragraphs).Length;
         }
     }
 }

@@ -42,14 +42,15 @@ namespace BriraVo.Platforms.LV8907.Windows.MotorParametersWindow
         }
 
         /// <summary>
-        /// Shows the values of the applied profile; with no profile applied the fields stay as
-        /// they are.
+        /// Shows the values of the applied profile; in edit mode the user's fields stay as they
+        /// are.
         /// </summary>
         protected override void UpdateValues()
         {
-            var parameters = _configuration.Subplatform.MotorParameters;
-            if (parameters == null)
+            if (IsEditMode)
                 return;
+
+            var parameters = _configuration.Subplatform.MotorParameters;
 
             NumberOfPoles = parameters.NumberOfPoles;
             CurrentSenseResistance = parameters.CurrentSenseResistance;

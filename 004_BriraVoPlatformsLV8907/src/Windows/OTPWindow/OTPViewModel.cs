@@ -58,6 +58,11 @@ namespace BriraVo.Platforms.LV8907.Windows.OTPWindow
             get { return "OTP"; }
         }
 
+        protected override void UpdateValues()
+        {
+            _currentPlatform.Send(new GetCurrentRegistersCommand());
+        }
+
         private void WriteAction()
         {
             if (!MessageBoxService.Confirm("Write the OTP memory? It can be written only once."))
