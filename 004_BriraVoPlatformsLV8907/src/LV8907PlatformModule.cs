@@ -9,7 +9,6 @@ using BriraVo.Platforms.LV8907.Data;
 using BriraVo.Platforms.LV8907.Data.SubmoduleConfiguration;
 using BriraVo.Platforms.LV8907.Subplatforms;
 using BriraVo.Platforms.LV8907.Tabs;
-using BriraVo.Platforms.LV8907.Windows.PIWindow;
 using Prism.Modularity;
 using Unity;
 using Unity.Lifetime;
@@ -38,7 +37,6 @@ namespace BriraVo.Platforms.LV8907
             _unityContainer.RegisterType<IPlatformSettings, PlatformSettings>();
             _unityContainer.RegisterType<ISubplatformProvider, SubplatformProvider>();
             _unityContainer.RegisterType<IRegistersReader, RegistersReader>();
-            _unityContainer.RegisterType<IPIItemsProvider, PIItemsProvider>();
             _unityContainer.RegisterType<ITabsProvider, TabsProvider>(new ContainerControlledLifetimeManager());
             _unityContainer.Resolve<ITabsProvider>().RegisterTabs();
 

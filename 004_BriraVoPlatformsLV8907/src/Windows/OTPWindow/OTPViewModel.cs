@@ -44,7 +44,7 @@ namespace BriraVo.Platforms.LV8907.Windows.OTPWindow
         {
             _currentPlatform = currentPlatform;
 
-            var otpRegisters = (configuration.Subplatform.Registers ?? Enumerable.Empty<IRegister>()).Where(e => e.IsOTPType);
+            var otpRegisters = configuration.Subplatform.Registers.Where(e => e.IsOTPType);
             Rows = new ObservableCollection<RowItem>(RegistersConverter.CovertRegistersToRowItems(otpRegisters));
 
             ReadCommand = new DelegateCommand(() => _currentPlatform.Send(new ReadMRTransOTPCommand()));
