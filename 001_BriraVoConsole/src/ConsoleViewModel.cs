@@ -200,7 +200,7 @@ namespace BriraVo.Console
             // Update logic executes in parallel thread to prevent main thread blocking
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                Task.Delay(TimeSpan.FromSeconds(1));
+                Task.Delay(TimeSpan.FromSeconds(1)).Wait();
                 
                 // Get amount of lost log items, with Max - Queue.count as condition
                 var logItemsExceedCount = Logs.Count - MaxLogItems;
@@ -292,6 +292,9 @@ namespace BriraVo.Console
                 {
                 }
             }
+            // A pass that copied the queue before the clear would write the old content back, so
+            // one more pass follows it and shows the cleared queue.
+            UpdateConsoleContent();
             if (_action != null) _action();
         }
 

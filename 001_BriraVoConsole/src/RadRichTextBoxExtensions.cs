@@ -36,9 +36,13 @@ namespace BriraVo.Console
                 var provider = new HtmlFormatProvider();
                 var doc = provider.Import(str);
                 // SystemIdle applies the swap after other pending dispatcher work. Moving the
-                // caret and scrolling to the end keep the newest line in view.
+                // caret and scrolling to the end keep the newest line in view. An import that
+                // finishes after a newer value was set is dropped, so older content never
+                // replaces the newest.
                 disp.BeginInvoke(new Action(() =>
                 {
+                    if (GetHtmlContent(rtb) != str)
+                        return;
                     rtb.Document = doc;
                     rtb.Document.CaretPosition.MoveToLastPositionInDocument();
                     rtb.ScrollToVerticalOffset(Double.MaxValue);

@@ -7,7 +7,7 @@ namespace BriraVo.Tests
     public class ConsoleTests
     {
         [Fact]
-        public void LogFormatter_colours_each_entry_by_its_status()
+        public void LogFormatter_colours_each_entry_by_its_status_and_shows_its_text_as_typed()
         {
             var formatter = new LogFormatter();
 
@@ -17,6 +17,7 @@ namespace BriraVo.Tests
             var info = formatter.Format(new LogEventData("board online"));
             Assert.Contains("color: #FFF;", info);
             Assert.Contains("<span>board online</span>", info);
+            Assert.Contains("<span>registerread &lt;b&gt;</span>", formatter.Format(new LogEventData("registerread <b>")));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using BriraVo.Common.Data;
 
 namespace BriraVo.Console.Formatter
@@ -31,8 +32,8 @@ namespace BriraVo.Console.Formatter
                     break;
             }
             // One zero-margin paragraph per item, so lines stack without gaps. The arrival time
-            // comes first in grey.
-            return string.Format("<p style=\"color: {0}; font: consolas; font-size: 9pt; margin: 0pt 0pt 0pt 0pt;\"><span style=\"color: #AAA;\">{1}</span> <span>{2}</span></p>", color, logEventData.ArrivedTime, logEventData.Content);
+            // comes first in grey. The content is HTML-encoded, so it shows as typed.
+            return string.Format("<p style=\"color: {0}; font: consolas; font-size: 9pt; margin: 0pt 0pt 0pt 0pt;\"><span style=\"color: #AAA;\">{1}</span> <span>{2}</span></p>", color, logEventData.ArrivedTime, WebUtility.HtmlEncode(logEventData.Content));
         }
     }
 }
