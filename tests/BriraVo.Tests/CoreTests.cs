@@ -22,13 +22,18 @@ namespace BriraVo.Tests
         [Fact]
         public void CSVBuilder_quotes_text_and_writes_bytes_and_uints_as_hex()
         {
-            var rows = new[] { new ExportRow { Text = "say \"hi\"", Data = 10, Address = 255, Time = new DateTime(2026, 1, 2, 3, 4, 5) } };
+            var rows = new[]
+            {
+                new ExportRow { Text = "say \"hi\"", Data = 10, Address = 255, Time = new DateTime(2026, 1, 2, 3, 4, 5) },
+                new ExportRow { Text = "a\nb", Time = new DateTime(2026, 1, 2) }
+            };
 
             var csv = new CSVBuilder<ExportRow>(rows).Build(true, CSVSeparatorType.Semicolon);
 
             var lines = csv.Split(Environment.NewLine);
             Assert.Equal("Text;Data;Address;Time", lines[0]);
             Assert.Equal("\"say \"\"hi\"\"\";0x0A;0x00FF;\"2026-01-02 03:04:05\"", lines[1]);
+            Assert.EndsWith(Environment.NewLine + "\"a\nb\";0x00;0x0000;2026-01-02" + Environment.NewLine, csv);
         }
 
         [Fact]
@@ -48,11 +53,11 @@ namespace BriraVo.Tests
         }
 
         [Fact]
-        public void RegistersConverter_turns_registers_into_rows()
+        public void RegistersConverter_turns_registers_into_rows_and_back()
         {
             var register = new Register
             {
-                Address = 0x30, Name = "PWMCFG", IsVisible = true,
+                Address = 0x30, Name = "PWMCFG", IsVisible = true, IsGSDATType = true,
                 Ranges = new List<INamedRange>
                 {
                     new NamedRange { Name = "PWMON", StartIndex = 7, EndIndex = 7, Value = 1 },
@@ -67,6 +72,10 @@ namespace BriraVo.Tests
             Assert.Equal(3, pwmf.Column);
             Assert.Equal(3, pwmf.ColumnSpan);
             Assert.Equal(2, row.Cells.Count(c => c.Name == "PWMF" && !c.IsVisible));
+
+            var back = RegistersConverter.GetRegisterFromRow(row);
+            Assert.True(back.IsGSDATType);
+            Assert.Equal(new[] { "PWMON=1", "PWMF=5" }, back.Ranges.Select(r => $"{r.Name}={r.Value}"));
         }
 
         [Fact]

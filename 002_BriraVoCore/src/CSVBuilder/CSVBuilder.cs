@@ -88,9 +88,9 @@ namespace BriraVo.Core.CSVBuilder
                 outputValue = value.ToString();
             }
 
-            // Values holding the separator, a quote or a space are quoted, with inner quotes
-            // doubled: a"b becomes "a""b".
-            if (outputValue.Contains(_separator) || outputValue.Contains("\"") || outputValue.Contains(" "))
+            // Values holding the separator, a quote, a space or a line break are quoted, with
+            // inner quotes doubled: a"b becomes "a""b".
+            if (outputValue.Contains(_separator) || outputValue.Contains("\"") || outputValue.Contains(" ") || outputValue.Contains("\n") || outputValue.Contains("\r"))
                 outputValue = $"\"{outputValue.Replace("\"", "\"\"")}\"";
 
             return outputValue;

@@ -108,7 +108,7 @@ namespace BriraVo.Core.Helpers
 
         public static IRegister GetRegisterFromRow(RowItem rowItem)
         {
-            var ranges = rowItem.Cells.Where(e => e.Group == null).Select(cellItem => new NamedRange { Name = cellItem.Name, StartIndex = cellItem.BitNumber, EndIndex = cellItem.BitNumber, IsReadonly = cellItem.IsReadonly, IsNameGenerated = cellItem.IsNameGenerated, IsGrayOut = cellItem.IsGrayOut }).ToList<INamedRange>();
+            var ranges = rowItem.Cells.Where(e => e.Group == null).Select(cellItem => new NamedRange { Name = cellItem.Name, StartIndex = cellItem.BitNumber, EndIndex = cellItem.BitNumber, IsReadonly = cellItem.IsReadonly, IsNameGenerated = cellItem.IsNameGenerated, IsGrayOut = cellItem.IsGrayOut, Value = cellItem.Value }).ToList<INamedRange>();
             foreach (var group in rowItem.Cells.Where(e => e.Group != null).GroupBy(g => g.Group.Name))
             {
                 var cells = group.OrderBy(e => e.BitNumber).ToList();
@@ -132,6 +132,7 @@ namespace BriraVo.Core.Helpers
                 Name = rowItem.RegisterName,
                 IsVisible = rowItem.IsVisible,
                 IsOTPType = rowItem.IsOTPType,
+                IsGSDATType = rowItem.IsGSDATType,
                 Ranges = ranges,
             };
             return register;
