@@ -9,7 +9,7 @@ namespace Board
 {
     internal static class Program
     {
-        private const int Baud = 34800;
+        private const int Baud = 38400;
 
         private static int Main(string[] args)
         {

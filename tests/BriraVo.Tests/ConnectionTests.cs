@@ -1,13 +1,18 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BriraVo.Common.Data;
 using BriraVo.Common.Events;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Common.Interfaces;
+using BriraVo.Core.Helpers;
 using BriraVo.Platforms.LV8907.Commands;
 using BriraVo.Platforms.LV8907.Data;
+using BriraVo.Platforms.LV8907.Data.Registers;
+using BriraVo.Platforms.LV8907.Data.SubmoduleConfiguration;
 using BriraVo.Platforms.LV8907.Events;
+using BriraVo.Platforms.LV8907.Subplatforms;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -19,7 +24,14 @@ namespace BriraVo.Tests
         [Fact]
         public void Connect_reads_the_board_and_disconnect_frees_the_port()
         {
-            var container = TestProgram.CreateWithTestProfile();
+            var container = new Bootstrapper().CreateContainer();
+            // INIODUTYMD is moved to a second register at its address, whose ranges are read too.
+            var profile = TestProgram.LoadTestProfile(container);
+            var startup = profile.Registers.Single(r => r.Address == 4);
+            var split = startup.Ranges.Single(r => r.Name == nameof(INIODUTYMD));
+            startup.Ranges.Remove(split);
+            profile.Registers.Add(new RegisterConfigurationData { Address = 4, Name = "STARTUP2B", Ranges = new List<NamedRange> { split } });
+            container.Resolve<ISubplatformProvider>().PrepareConfiguration(profile);
             container.Resolve<IPlatformConfiguration>().PortName = TestProgram.BoardPort;
             var events = container.Resolve<IEventAggregator>();
             var platform = container.Resolve<ICurrentPlatform>();
@@ -29,14 +41,22 @@ namespace BriraVo.Tests
             {
                 var online = Expectation<bool>.On<DeviceOnlineChangedEvent>(events, isOnline => isOnline);
                 var values = Expectation<BitByteRegister>.On<BitByteRegisterValueChangedEvent>(events, r => r.RegisterAddress == 0x302);
+                var splitValue = Expectation<BitByteRegister>.On<BitByteRegisterValueChangedEvent>(events, r => r.NamedRangeName == nameof(INIODUTYMD));
                 platform.Initialize();
                 online.Wait();
                 values.Wait();
+                splitValue.Wait();
+                var published = Expectation<byte>.On<RegisterValueChangedEvent<INIODUTYMD>>(events, _ => true);
+                platform.Send(new PublishStartupRegistersValuesCommand());
+                published.Wait();
 
                 var offline = Expectation<bool>.On<DeviceOnlineChangedEvent>(events, isOnline => !isOnline);
                 platform.Uninitialize();
                 offline.Wait();
                 Wait.Until(() => !OpenFiles().Contains(port));
+                // A reply the board was sending when the port closed lands before the next
+                // connect, as it does at a user's pace.
+                Thread.Sleep(200);
             }
         }
 

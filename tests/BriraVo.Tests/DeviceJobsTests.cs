@@ -49,6 +49,8 @@ namespace BriraVo.Tests
             var written = _program.Expect<RegisterValueChangedEvent<TAG_L_1>, byte>(value => value == 5);
             console.Publish("registerwrite 0x10 0x05");
             written.Wait();
+            console.Publish("registerwrite 0x10 0x7");
+            _program.WaitRegister(0x10, data => data == 7);
 
             var logged = _program.Expect<LogEvent, LogEventData>(log => log.Content == "Command \"foobar 1\" is incorrect: Command not found");
             console.Publish("foobar 1");

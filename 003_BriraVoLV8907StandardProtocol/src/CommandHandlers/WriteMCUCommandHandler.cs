@@ -47,17 +47,20 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
                 .Publish(new BusyIndicatorData(true, "in progress"));
 
             // The protocol is stopped so its own traffic cannot interleave with the memory write.
-            // No try/finally surrounds these steps, so an exception leaves it stopped and the busy
-            // indicator on.
+            // finally restarts it and clears the busy indicator, an exception included.
             _protocol.Stop();
+            try
+            {
+                _platformStateManager.MCUWrite();
+            }
+            finally
+            {
+                _protocol.Start();
 
-            _platformStateManager.MCUWrite();
-
-            _protocol.Start();
-
-            _eventAggregator
-                .GetEvent<BusyIndicatorValueChangedEvent>()
-                .Publish(new BusyIndicatorData(false, ""));
+                _eventAggregator
+                    .GetEvent<BusyIndicatorValueChangedEvent>()
+                    .Publish(new BusyIndicatorData(false, ""));
+            }
         }
     }
 }

@@ -43,17 +43,21 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
                 .GetEvent<BusyIndicatorValueChangedEvent>()
                 .Publish(new BusyIndicatorData(true, "in progress"));
 
-            // The write runs with the protocol stopped. Without try/finally, an exception here
-            // leaves the protocol stopped and the busy indicator shown.
+            // The write runs with the protocol stopped. finally restarts it and hides the busy
+            // indicator, an exception included.
             _protocol.Stop();
+            try
+            {
+                _platformStateManager.NVMWrite();
+            }
+            finally
+            {
+                _protocol.Start();
 
-            _platformStateManager.NVMWrite();
-
-            _protocol.Start();
-
-            _eventAggregator
-                .GetEvent<BusyIndicatorValueChangedEvent>()
-                .Publish(new BusyIndicatorData(false, ""));
+                _eventAggregator
+                    .GetEvent<BusyIndicatorValueChangedEvent>()
+                    .Publish(new BusyIndicatorData(false, ""));
+            }
         }
     }
 }

@@ -510,7 +510,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                     iPWM = word & 0x3ff;
                     IWDTSEL = (word & 0x8000) != 0 ? BRKState.Enable : BRKState.Disable;
                     if (_stateStorage.RegisterPwm == null
-                    || _stateStorage.RegisterPwm.Duty != word
+                    || _stateStorage.RegisterPwm.Duty != iPWM
                     || _stateStorage.RegisterPwm.BRK != IWDTSEL)
                     {
                         if (_stateStorage.RegisterPwm == null)
@@ -704,7 +704,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
             {
                 if (OnDeviceIsFault != null) OnDeviceIsFault(this, new CommandEventArgs<DiagState>(portin.GetDiagStatus()));
 
-                _stateStorage.State = portin.GetStatus();
+                _stateStorage.IsFault = portin.GetDiagStatus();
             }
         }
 

@@ -142,6 +142,11 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
 
                     var length = ret[1];
 
+                    // A header that did not arrive leaves the length 0, and ReadBytes has already
+                    // reported the device offline.
+                    if (length < 2)
+                        return null;
+
                     // Growing the two-byte buffer keeps the header in place, so the body is read
                     // in at offset 2.
                     Array.Resize(ref ret, length);

@@ -13,8 +13,8 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// </summary>
         public SerialSettings(string portName, int timeout)
         {
-            // The baud rate is 34800.
-            BaudRate = 34800;
+            // The baud rate is 38400.
+            BaudRate = 38400;
             StopBits = StopBits.One;
             DataBits = 8;
             Parity = Parity.None;

@@ -64,14 +64,14 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                     break;
                 case CommandCode.RegisterRead:
                     {
-                        string addr = args[1].ToLower();
+                        string addr = args.Length > 1 ? args[1].ToLower() : string.Empty;
                         uint bAddress;
                         // Addresses take hex with a "0x" or "x" prefix, otherwise decimal.
                         if (ParseHexUint(addr, out bAddress))
                             _platformStateManager.RegisterRead(bAddress);
                         else
                         {
-                            if (uint.TryParse(args[1].ToLower(), out bAddress))
+                            if (uint.TryParse(addr, out bAddress))
                                 _platformStateManager.RegisterRead(bAddress);
                             else
                                 throw new ArgumentException("RegisterRead Command must have 1 argument: RegisterRead [0x00 | x00 | 0]");
@@ -80,16 +80,19 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                     break;
                 case CommandCode.RegisterWrite:
                     {
-                        string addr = args[1].ToLower();
-                        string data = args[2].ToLower();
+                        string addr = args.Length > 1 ? args[1].ToLower() : string.Empty;
+                        string data = args.Length > 2 ? args[2].ToLower() : string.Empty;
                         uint bAddress;
                         byte bData;
                         // Data must fit a byte, so decimal data above 255 is rejected.
                         bool  correctAddr = ParseHexUint(addr, out bAddress) || uint.TryParse(addr, out bAddress);
                         bool correctData = ParseHexByte(data, out bData) || byte.TryParse(data, out bData);
-                        // If either value fails to parse, no write is sent.
+                        // If either value is missing or fails to parse, no write is sent and the
+                        // command is reported as incorrect.
                         if (correctAddr && correctData)
                             _platformStateManager.RegisterWrite(bAddress, bData);
+                        else
+                            throw new ArgumentException("RegisterWrite Command must have 2 arguments: RegisterWrite [0x00 | x00 | 0] [0x00 | x00 | 0]");
                     }
                     break;
                 case CommandCode.Spi:
@@ -97,7 +100,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                         SpiState state;
                         // Unlike the other commands, bad Spi arguments return false instead of
                         // throwing.
-                        if (args.Length < 3 || !Enum.TryParse(args[1].ToLower(), true, out state)) return false;
+                        if (args.Length < 2 || !Enum.TryParse(args[1].ToLower(), true, out state)) return false;
                         _platformStateManager.Spi(state);
                     }
                     break;
@@ -135,8 +138,9 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
         private bool ParseHexByte(string addr, out byte bAddr)
         {
             bAddr = 0;
-            // Length of at least 3 rejects a bare prefix such as "0x".
-            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x")) return false;
+            // Length of at least 3 rejects a bare prefix such as "0x"; so does a digit that is not
+            // hex.
+            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x") || !addr.Split('x')[1].All(Uri.IsHexDigit)) return false;
             // Only the first byte is kept: "0x1234" gives 0x12.
             bAddr = StringToByteArray(addr.Split('x')[1])[0];
             return true;
@@ -157,7 +161,10 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
 
         public static byte[] StringToByteArray(string hex)
         {
-            // Reads pairs of hex digits: "1F2A" gives {0x1F, 0x2A}.
+            // Reads pairs of hex digits: "1F2A" gives {0x1F, 0x2A}. An odd count is read with a
+            // leading 0: "5" gives {0x05}.
+            if (hex.Length % 2 != 0)
+                hex = "0" + hex;
             return Enumerable.Range(0, hex.Length)
                              .Where(x => x % 2 == 0)
                              .Select(x => Convert.ToByte(hex.Substring(x, 2), 16))

@@ -61,10 +61,12 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             foreach (var row in registers)
             {
                 // Rows whose address is not configured are skipped here, while
-                // GetBitByteRegisterFromRegisters throws for them.
+                // GetBitByteRegisterFromRegisters throws for them. The ranges of every register
+                // configured at the address are read.
                 var register = _platformConfiguration.Subplatform.Registers.FirstOrDefault(c => c.Address == row.Address);
                 if (register == null)
                     continue;
+                var ranges = _platformConfiguration.Subplatform.Registers.Where(c => c.Address == row.Address).SelectMany(c => c.Ranges).ToList();
 
                 // The BitArray built from one byte has 8 entries, with index 0 as the least
                 // significant bit.
@@ -77,7 +79,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                     var valueArray = new BitArray(new byte[1]);
                     // If ranges overlap, the first one in configuration order that covers the bit
                     // wins. Bits with no range are skipped.
-                    var range = register.Ranges.FirstOrDefault(c => c.StartIndex <= i && c.EndIndex >= i);
+                    var range = ranges.FirstOrDefault(c => c.StartIndex <= i && c.EndIndex >= i);
                     var arrayIndex = 0;
                     if (range != null)
                     {
@@ -114,13 +116,14 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                 var register = _platformConfiguration.Subplatform.Registers.FirstOrDefault(c => c.Address == row.Address);
                 if (register == null)
                     continue;
+                var ranges = _platformConfiguration.Subplatform.Registers.Where(c => c.Address == row.Address).SelectMany(c => c.Ranges).ToList();
 
                 var state = new BitArray(new[] { row.Data });
 
                 for (var i = 0; i < state.Length; i++)
                 {
                     var valueArray = new BitArray(new byte[1]);
-                    var range = register.Ranges.FirstOrDefault(c => c.StartIndex <= i && c.EndIndex >= i);
+                    var range = ranges.FirstOrDefault(c => c.StartIndex <= i && c.EndIndex >= i);
                     var arrayIndex = 0;
                     if (range != null)
                     {
@@ -154,7 +157,10 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
 
             foreach (var row in registers)
             {
-                var register = _platformConfiguration.Subplatform.Registers.FirstOrDefault(c => c.Address == row.Address);
+                // Of the registers configured at the address, the one that declares the named
+                // range is read, as the write path picks it.
+                var register = _platformConfiguration.Subplatform.Registers.Where(c => c.Address == row.Address)
+                    .OrderByDescending(c => c.Ranges.Any(x => x.Name == namedRange)).FirstOrDefault();
                 if (register == null)
                     throw new ArgumentOutOfRangeException($"The register range with address {row.Address} doesn't exists");
 
