@@ -8,6 +8,7 @@ using BriraVo.Common.Interfaces;
 using BriraVo.Common.RegisterReader;
 using BriraVo.Core.MessageBox;
 using BriraVo.Platforms.LV8907.Subplatforms;
+using BriraVo.Platforms.LV8907.Windows.PIWindow;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -63,6 +64,15 @@ namespace BriraVo.Tests
             Assert.Equal(4, subplatform.Registers.Count(r => r.IsOTPType));
 
             Assert.False(provider.PrepareConfiguration(TestProgram.LoadTestProfile(container)));
+        }
+
+        [Fact]
+        public void PIItemsProvider_gives_each_preset_of_the_table_its_own_value()
+        {
+            var provider = new PIItemsProvider();
+            var presets = new[] { 0.125, 0.875, 1.75, 3, 3.5, 7, 14, 28, 64 };
+
+            Assert.Equal(presets, presets.Select(p => provider.GetItemFromPreset(p).Preset));
         }
 
         [Fact]

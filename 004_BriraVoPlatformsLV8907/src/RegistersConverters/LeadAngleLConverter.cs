@@ -21,11 +21,12 @@ namespace BriraVo.Platforms.LV8907.RegistersConverters
         {
             var result = System.Convert.ToDouble(value, culture.NumberFormat);
             double absResult = Math.Abs(result);            
-            // The magnitude is capped at 127 steps, which is 22.225.
+            // The magnitude is capped at 127 steps, which is 22.225. As in Convert, bit 7 is set
+            // for a value that is not negative.
             double val = Math.Round(absResult / Multiplier, 0);
             if (val > 127) val = 127;
-            if (result < 0) return val + 128;
-            else return val;
+            if (result < 0) return val;
+            else return val + 128;
         }
     }
 }

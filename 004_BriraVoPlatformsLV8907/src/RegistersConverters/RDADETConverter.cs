@@ -33,10 +33,11 @@ namespace BriraVo.Platforms.LV8907.RegistersConverters
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var result = System.Convert.ToDouble(value, culture.NumberFormat);
-            // Each segment is inverted separately; 11600 or more is written as 0x3F.
+            // Each segment is inverted separately, and a value between them (2000 to 2200) goes to
+            // the nearer end; 11600 or more is written as 0x3F.
             if (result >= 11600) return 0x3f;
-            else if (result >= 2200) return Math.Round(result / 200, 0) - Math.Round(11.0, 0) + 0x10;
-            else if (result >= 500) return Math.Round(result / 100, 0) - Math.Round(5.0, 0) + 0;
+            else if (result >= 2100) return Math.Round(result / 200, 0) - Math.Round(11.0, 0) + 0x10;
+            else if (result >= 500) return Math.Min(Math.Round(result / 100, 0) - Math.Round(5.0, 0) + 0, 0xF);
             else return 0;
         }
     }

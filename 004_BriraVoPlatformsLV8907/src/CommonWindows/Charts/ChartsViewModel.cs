@@ -61,7 +61,8 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
         private double _rfCalculated;
         private short _vcc;
         private double _vccCalculated;
-        private short _vs;
+        // No reading yet, so a first raw 0 is converted too.
+        private short _vs = -1;
         private double _vsCalculated;
         private short _th;
         private double _thCalculated;
@@ -384,20 +385,24 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
             AddItem(VSData, _vsCalculated, time);
             AddItem(THData, _thCalculated, time);
 
-            _exportData.AddLast(new ChartExportItemData
+            // The export reads the list on the UI thread, so both hold its lock.
+            lock (_exportData)
             {
-                DateTime = time,
-                PWMIN = _rfCalculated,
-                Speed = _speedCalculated,
-                Icc = _thCalculated,
-                SSW = _vsCalculated,
-                LeadAngle = _vccCalculated
-            });
+                _exportData.AddLast(new ChartExportItemData
+                {
+                    DateTime = time,
+                    PWMIN = _rfCalculated,
+                    Speed = _speedCalculated,
+                    Icc = _thCalculated,
+                    SSW = _vsCalculated,
+                    LeadAngle = _vccCalculated
+                });
 
-            // Oldest row dropped past 5000. At the 100 ms minimum interval that keeps about 500 s
-            // (5000 × 0.1 s).
-            if (_exportData.Count > MaxExportItems)
-                _exportData.RemoveFirst();
+                // Oldest row dropped past 5000. At the 100 ms minimum interval that keeps about
+                // 500 s (5000 × 0.1 s).
+                if (_exportData.Count > MaxExportItems)
+                    _exportData.RemoveFirst();
+            }
         }
 
         private void CSVExportAction()
@@ -408,7 +413,9 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
             if (string.IsNullOrWhiteSpace(path))
                 return;
 
-            var csv = new CSVBuilder<ChartExportItemData>(_exportData).Build();
+            string csv;
+            lock (_exportData)
+                csv = new CSVBuilder<ChartExportItemData>(_exportData).Build();
 
             var result = _fileService.SaveTextToFile(path, csv);
 
@@ -532,8 +539,9 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
             if (_th != data.Th)
             {
                 _th = data.Th;
-                // Rounded to 8 places because the values are small: a raw 600 gives 2.50244379.
-                _thCalculated = Math.Round(P * _th / 60 / 0.01, 8);
+                // Rounded to 8 places because the values are small: with a 10 mΩ sense resistor,
+                // a raw 600 gives 2.50244379.
+                _thCalculated = Math.Round(P * _th / 60 / _rcs, 8);
             }
 
             if (_rf != data.Rf)
@@ -608,9 +616,11 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
         private void Start()
         {
             // A new token source for every start. The token passed to Task.Run skips the task if
-            // it is cancelled before it begins.
+            // it is cancelled before it begins; the loop keeps its own token, so a quick restart
+            // does not revive it.
             _cts = new CancellationTokenSource();
-            Task.Run(new Action(Action), _cts.Token);
+            var token = _cts.Token;
+            Task.Run(() => Action(token), token);
         }
 
         private void Stop()
@@ -620,13 +630,13 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
         }
         #endregion
 
-        private void Action()
+        private void Action(CancellationToken token)
         {
             var timestamp = DateTime.Now;
 
             try
             {
-                while (!_cts.IsCancellationRequested)
+                while (!token.IsCancellationRequested)
                 {
                     // Polls without sleeping. A tick fires once more than Interval ms have passed
                     // since the previous tick finished, so tick time adds to the period.
@@ -638,7 +648,7 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
 
                     // Cancellation surfaces as OperationCanceledException, which is caught below
                     // so the task ends normally.
-                    _cts.Token.ThrowIfCancellationRequested();
+                    token.ThrowIfCancellationRequested();
                 }
             }
             catch (OperationCanceledException) { }

@@ -168,11 +168,10 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.PortSettings
             Ports.AddRange(_comPortProvider.GetCOMPorts());
 
             // With no previous selection it picks the first port whose description mentions
-            // "arduino"; otherwise it looks for the old name inside a description,
-            // case-insensitively.
+            // "arduino"; otherwise it picks the port of the old name again, case-insensitively.
             var port = string.IsNullOrEmpty(selected)
                 ? Ports.FirstOrDefault(e => e.Description.ToLower().Contains("arduino"))
-                : Ports.FirstOrDefault(e => e.Description.ToLower().Contains(selected.ToLower()));
+                : Ports.FirstOrDefault(e => string.Equals(e.Name, selected, StringComparison.OrdinalIgnoreCase));
 
             // If nothing matches, the current selection is left as it is rather than cleared.
             if (port != null)

@@ -51,10 +51,11 @@ namespace BriraVo.Platforms.LV8907.Windows.PIWindow
             }
 
             int pow;
-            // Picks the exponent so that the mantissa 8 × preset / 2^X falls in 1–8. Example: for
-            // preset 3, log2 3 ≈ 1.58, plus 1.5 truncates to 3, so pow is 8, codeG is (3 + 0.5)
-            // truncated to 3, the lookup G is 8 − 3 = 5, and the row is 26.
-            var log = (int)((Math.Log(preset) / Math.Log(2)) + 1.5);
+            // Picks the smallest exponent for which the mantissa 8 × preset / 2^X is at most 8, so
+            // every preset of the table finds its own row. Example: for preset 7, log2 7 ≈ 2.81
+            // rounds up to 3, so pow is 8, codeG is (7 + 0.5) truncated to 7, the lookup G is
+            // 8 − 7 = 1, and the row is 35.
+            var log = (int)Math.Ceiling(Math.Log(preset) / Math.Log(2));
             log = log > 6 ? 6 : log;
 
             // Values up to 0.9375 fit the X = 0 rows. At 0.9375 the mantissa 7.5 + 0.5 reaches 8,
