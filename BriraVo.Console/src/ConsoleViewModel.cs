@@ -98,7 +98,7 @@ namespace BriraVo.Console
             _fileService = fileService;
             EventAggregator = eventAggregator;
             HistoryChangedCommand = new Prism.Commands.DelegateCommand<object>(HistoryAction);
-              SendConsoleCommand = new Prism.Commands.DelegateCommand(SendConsoleCommandAction);
+            SendConsoleCommand = new Prism.Commands.DelegateCommand(SendConsoleCommandAction);
             Logs = new ConcurrentQueue<ILogEventData>();
             LogContent = string.Empty;
             _commandHistory = new List<string>();
@@ -231,10 +231,8 @@ namespace BriraVo.Console
                 {
                     str.Append(_logFormatter.Format(logItem));
                 }
-                var result = str.ToString();
-
                 // Update log view content
-                LogContent = result;
+                LogContent = str.ToString();
 
                 // Clearing the flag and checking the request happen under one lock. A log arriving
                 // in between either sees the flag cleared and starts its own run, or sets the
@@ -283,8 +281,7 @@ namespace BriraVo.Console
             // Clear in UI thread
             LogContent = string.Empty;
             // Clear in logs queue
-            var count = Logs.Count;
-            if (count > 0)
+            if (Logs.Count > 0)
             {
                 ILogEventData logEventData;
                 // Drains until empty, so items enqueued after the count was read are removed too.
