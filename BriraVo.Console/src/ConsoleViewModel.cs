@@ -179,7 +179,7 @@ namespace BriraVo.Console
             // them up.
             Logs.Enqueue(log);
             UpdateConsoleContent();
-            if (_action != null) _action();
+            if (_afterUpdateAction != null) _afterUpdateAction();
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace BriraVo.Console
             // A pass that copied the queue before the clear would write the old content back, so
             // one more pass follows it and shows the cleared queue.
             UpdateConsoleContent();
-            if (_action != null) _action();
+            if (_afterUpdateAction != null) _afterUpdateAction();
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace BriraVo.Console
                 ? new LogEventData(string.Format("Log saved to file: {0}", filepath))
                 : new LogEventData("Log export fail", LogEventStatus.Error));
 
-            if (_action != null) _action();
+            if (_afterUpdateAction != null) _afterUpdateAction();
         }
         /// <summary>
         /// The console has no header text.

@@ -13,7 +13,7 @@ namespace BriraVo.Core.MVVM
     /// </summary>
     public abstract class ViewModelBase : BindableBase, INavigationAware, IRegionMemberLifetime, IViewModel
     {
-        protected Action _action;
+        protected Action _afterUpdateAction;
 
         public abstract string Header { get; }
 
@@ -81,13 +81,13 @@ namespace BriraVo.Core.MVVM
             get { return true; }
         }
 
-        public void _testAction(System.Action action)
+        public void SetAfterUpdateAction(Action action)
         {
-            _action = action;
+            _afterUpdateAction = action;
         }
-        public void _clear()
+        public void ClearAfterUpdateAction()
         {
-            _action = null;
+            _afterUpdateAction = null;
         }
     }
 }
