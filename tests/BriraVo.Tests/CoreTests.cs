@@ -65,7 +65,7 @@ namespace BriraVo.Tests
                 }
             };
 
-            var row = RegistersConverter.CovertRegistersToRowItems(new[] { register }).Single();
+            var row = RegistersConverter.ConvertRegistersToRowItems(new[] { register }).Single();
 
             Assert.Equal(0x30u, row.Address);
             var pwmf = row.Cells.Single(c => c.Name == "PWMF" && c.IsVisible);

@@ -10,7 +10,7 @@ namespace BriraVo.Core.Helpers
 {
     public static class RegistersConverter
     {
-        public static IEnumerable<RowItem> CovertRegistersToRowItems(IEnumerable<IRegister> registers) => registers.Select(GetRowItemFromRegister).ToList();
+        public static IEnumerable<RowItem> ConvertRegistersToRowItems(IEnumerable<IRegister> registers) => registers.Select(GetRowItemFromRegister).ToList();
 
         public static RowItem GetRowItemFromRegister(IRegister register)
         {
@@ -85,7 +85,7 @@ namespace BriraVo.Core.Helpers
             return row;
         }
         
-        public static IEnumerable<IRegister> CovertToRegisters(IList<RowItem> rows)
+        public static IEnumerable<IRegister> ConvertToRegisters(IList<RowItem> rows)
         {
             // Clear every flag first, so a cell the user renamed loses it.
             foreach (var cellItem in rows.SelectMany(e => e.Cells).Where(e => e.IsNameGenerated))

@@ -45,7 +45,7 @@ namespace BriraVo.Platforms.LV8907.Windows.OTPWindow
             _currentPlatform = currentPlatform;
 
             var otpRegisters = configuration.Subplatform.Registers.Where(e => e.IsOTPType);
-            Rows = new ObservableCollection<RowItem>(RegistersConverter.CovertRegistersToRowItems(otpRegisters));
+            Rows = new ObservableCollection<RowItem>(RegistersConverter.ConvertRegistersToRowItems(otpRegisters));
 
             ReadCommand = new DelegateCommand(() => _currentPlatform.Send(new ReadMRTransOTPCommand()));
             WriteCommand = new DelegateCommand(WriteAction);

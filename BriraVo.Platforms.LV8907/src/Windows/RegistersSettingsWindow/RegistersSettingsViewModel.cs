@@ -73,7 +73,7 @@ namespace BriraVo.Platforms.LV8907.Windows.RegistersSettingsWindow
             _fileService = fileService;
             _registersReader = registersReader;
 
-            Rows = new ObservableCollection<RowItem>(RegistersConverter.CovertRegistersToRowItems(configuration.Subplatform.Registers));
+            Rows = new ObservableCollection<RowItem>(RegistersConverter.ConvertRegistersToRowItems(configuration.Subplatform.Registers));
 
             SetBitCommand = new DelegateCommand<BitItem>(bit => SetBitAction(new SetBitParams { RegisterAddress = bit.RegisterAddress, NamedRange = bit.Name, BitItem = bit }));
             WriteRowValueCommand = new DelegateCommand(WriteRowValueAction);
