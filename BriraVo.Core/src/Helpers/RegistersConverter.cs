@@ -102,8 +102,7 @@ namespace BriraVo.Core.Helpers
             {
                 cellItem.IsNameGenerated = true;
             }
-            var registers = rows.Select(GetRegisterFromRow).ToList();
-            return registers;
+            return rows.Select(GetRegisterFromRow).ToList();
         }
 
         public static IRegister GetRegisterFromRow(RowItem rowItem)
@@ -157,8 +156,7 @@ namespace BriraVo.Core.Helpers
                         bits[index++] = bit.IsHigh;
                 }
             }
-            var value = ByteHelper.BitArrayToByte(bits);
-            return value;
+            return ByteHelper.BitArrayToByte(bits);
         }
 
         /// <summary>

@@ -32,9 +32,8 @@ namespace BriraVo.Core.IViewManagement
         public IEnumerable<ViewItemInfo> GetItemsForMenu()
         {
             // Views are queried again on every call, so providers should return consistent lists.
-            var viewItemInfosForLinks = _unityContainer.ResolveAll<IViewsProvider>().SelectMany(e => 
+            return _unityContainer.ResolveAll<IViewsProvider>().SelectMany(e => 
                 e.GetViews().Where(f => f.IsShownInMenu)).ToList();
-            return viewItemInfosForLinks;
         }
     }
 }
