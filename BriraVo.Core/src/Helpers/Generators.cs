@@ -6,7 +6,7 @@ namespace BriraVo.Core.Helpers
 {
     public static class Generators
     {
-        public static List<CellItem> GenerateCells(uint row)
+        public static List<CellItem> GenerateCells(uint registerAddress)
         {
             var cells = new List<CellItem>();
 
@@ -15,7 +15,7 @@ namespace BriraVo.Core.Helpers
             {
                 cells.Add(new CellItem()
                 {
-                    RegisterAddress = row,
+                    RegisterAddress = registerAddress,
                     Column = i,
                     ColumnSpan = 1,
                     IsVisible = true,
@@ -32,9 +32,9 @@ namespace BriraVo.Core.Helpers
             var rows = new List<RowItem>();
             // The upper bound of Next is exclusive. Start 1 gives 1 to 19 rows. Start 0 gives
             // Next(0, 0) = 0, so one row at address 0.
-            var n = new Random().Next(startingRegisterAddress, startingRegisterAddress * 20);
+            var lastAddress = new Random().Next(startingRegisterAddress, startingRegisterAddress * 20);
 
-            for (uint i = startingRegisterAddress; i <= n; i++)
+            for (uint i = startingRegisterAddress; i <= lastAddress; i++)
                 rows.Add(new RowItem()
                 {
                     Address = i,
