@@ -98,8 +98,8 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// <summary>
         /// Change enout state
         /// </summary>
-        /// <param name="isHigh">new State</param>
-        void Enout(EnoutState isHigh);
+        /// <param name="state">new State</param>
+        void Enout(EnoutState state);
 
         /// <summary>
         /// Portin comand
@@ -174,11 +174,11 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// <summary>
         /// Start demo mode command
         /// </summary>
-        /// <param name="isStarted">isStarted</param>
+        /// <param name="state">state</param>
         /// <param name="sampling">sampling</param>
         /// <param name="dutyStep">dutyStep</param>
         /// <param name="startDelay">startDelay</param>
-        void DemoMode(DemoState isStarted, int sampling, int dutyStep, int startDelay);
+        void DemoMode(DemoState state, int sampling, int dutyStep, int startDelay);
 
         /// <summary>
         /// Write current register contents to the analog section of the mcu register  of the board.

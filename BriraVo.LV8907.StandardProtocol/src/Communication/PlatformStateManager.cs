@@ -172,10 +172,10 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// <summary>
         /// Sends the enout.
         /// </summary>
-        /// <param name="isHigh">The is high.</param>
-        public void Enout(EnoutState isHigh)
+        /// <param name="state">The state.</param>
+        public void Enout(EnoutState state)
         {
-            _commandSender.Send(CommandBuilder.GetEnout(isHigh));
+            _commandSender.Send(CommandBuilder.GetEnout(state));
         }
 
         /// <summary>
@@ -291,13 +291,13 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// <summary>
         /// Demoes the mode.
         /// </summary>
-        /// <param name="isStarted">if set to <c>true</c> [stop/start demo mode].</param>
+        /// <param name="state">DemoRunning or DemoStandBy [stop/start demo mode].</param>
         /// <param name="sampling">The sampling.</param>
         /// <param name="dutyStep">The duty step.</param>
         /// <param name="startDelay">The start delay.</param>
-        public void DemoMode(DemoState isStarted, int sampling, int dutyStep, int startDelay)
+        public void DemoMode(DemoState state, int sampling, int dutyStep, int startDelay)
         {
-            _commandSender.Send(CommandBuilder.GetStartDemo(isStarted, sampling, dutyStep, startDelay));
+            _commandSender.Send(CommandBuilder.GetStartDemo(state, sampling, dutyStep, startDelay));
         }
 
         /// <summary>
@@ -409,10 +409,10 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                     CheckOTPWrite(data);
                     break;
                 case CommandCode.MultRegisterWrite:
-                    var rrm = new RegisterMultiResult { Result = data };
+                    var multiWriteResult = new RegisterMultiResult { Result = data };
                     // The fault event is raised first. OnMultipleRegisterWrite below is always
                     // raised, on failure too, with the reply status.
-                    if (rrm.GetStatus() == DiagState.Low)
+                    if (multiWriteResult.GetStatus() == DiagState.Low)
                     {
                         if (OnCommandFault != null)
                         {
@@ -424,7 +424,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                         }
                     }
                     if (OnMultipleRegisterWrite != null)
-                        OnMultipleRegisterWrite(this, new CommandEventArgs<DiagState>(rrm.GetStatus()));
+                        OnMultipleRegisterWrite(this, new CommandEventArgs<DiagState>(multiWriteResult.GetStatus()));
                     break;
                 default:
                     break;
@@ -493,32 +493,32 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
 
         private void CheckLV8961MultWr(byte[] data)
         {
-            var RegMulti = new LV8961MultiResult { Result = data };
+            var multiResult = new LV8961MultiResult { Result = data };
             // The two data bytes are little-endian: data0 = 0x34 and data1 = 0x12 give word =
             // 0x1234.
-            UInt32 word = (uint)RegMulti.GetData0() + ((uint)RegMulti.GetData1() << 8);
-            uint iPWM;
-            BRKState IWDTSEL;
+            UInt32 word = (uint)multiResult.GetData0() + ((uint)multiResult.GetData1() << 8);
+            uint duty;
+            BRKState brake;
 
             // The start address says which multi-byte value the two bytes belong to. Addresses not
             // listed, and 0x10, change nothing.
-            switch(RegMulti.GetStartAddr())
+            switch(multiResult.GetStartAddr())
             {
                 case 0x0301:
                     // Duty uses only the low 10 bits and the brake flag is bit 15: word 0x8123
                     // gives duty 0x123 with the brake enabled.
-                    iPWM = word & 0x3ff;
-                    IWDTSEL = (word & 0x8000) != 0 ? BRKState.Enable : BRKState.Disable;
+                    duty = word & 0x3ff;
+                    brake = (word & 0x8000) != 0 ? BRKState.Enable : BRKState.Disable;
                     if (_stateStorage.RegisterPwm == null
-                    || _stateStorage.RegisterPwm.Duty != iPWM
-                    || _stateStorage.RegisterPwm.BRK != IWDTSEL)
+                    || _stateStorage.RegisterPwm.Duty != duty
+                    || _stateStorage.RegisterPwm.BRK != brake)
                     {
                         if (_stateStorage.RegisterPwm == null)
                         {
                             _stateStorage.RegisterPwm = new RegisterPwmRow();
                         }
-                        _stateStorage.RegisterPwm.Duty = iPWM;
-                        _stateStorage.RegisterPwm.BRK = IWDTSEL;
+                        _stateStorage.RegisterPwm.Duty = duty;
+                        _stateStorage.RegisterPwm.BRK = brake;
 
                         if (OnRegisterPwmChanged != null) OnRegisterPwmChanged(this, new CommandEventArgs<RegisterPwmRow>(_stateStorage.RegisterPwm));
                     }
@@ -619,23 +619,23 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
 
             // Each status row is created once, the first time a status reply arrives, so the
             // lookups below find all three.
-            if (_stateStorage.Status.RegisterRows.All(c => c.Address != 0x201))
+            if (_stateStorage.Status.RegisterRows.All(c => c.Address != (uint)DeviceStatusRegister.D0))
             {
-                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = 0x201});
+                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = (uint)DeviceStatusRegister.D0});
             }
-            if (_stateStorage.Status.RegisterRows.All(c => c.Address != 0x202))
+            if (_stateStorage.Status.RegisterRows.All(c => c.Address != (uint)DeviceStatusRegister.D1))
             {
-                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = 0x202});
+                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = (uint)DeviceStatusRegister.D1});
             }
-            if (_stateStorage.Status.RegisterRows.All(c => c.Address != 0x203))
+            if (_stateStorage.Status.RegisterRows.All(c => c.Address != (uint)DeviceStatusRegister.D2))
             {
-                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = 0x203});
+                _stateStorage.Status.RegisterRows.Add(new RegisterRow() {Address = (uint)DeviceStatusRegister.D2});
             }
 
 
-            var row1 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == 0x201);
-            var row2 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == 0x202);
-            var row3 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == 0x203);
+            var row1 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == (uint)DeviceStatusRegister.D0);
+            var row2 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == (uint)DeviceStatusRegister.D1);
+            var row3 = _stateStorage.Status.RegisterRows.FirstOrDefault(c => c.Address == (uint)DeviceStatusRegister.D2);
 
             bool anyRowChanged = false;
             if (row1 != null && row1.Data != d0)
@@ -891,13 +891,13 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                 var rp = _stateStorage.RegisterPwm;
                 // Only two bits of the high byte belong to the duty, so duty tops out at 0x3FF
                 // (1023). Bit 7 is the brake flag.
-                var bb = (byte)(data & 0x3);
+                var dutyHigh = (byte)(data & 0x3);
                 var brk = (data & 0x80) != 0 ? BRKState.Enable : BRKState.Disable;
 
                 // A change in the brake flag alone is enough to raise OnRegisterPwmChanged.
-                if( rp == null || rp.Duty != modifyHigh( rp.Duty, bb ) || rp.BRK != brk ) {
+                if( rp == null || rp.Duty != modifyHigh( rp.Duty, dutyHigh ) || rp.BRK != brk ) {
                     if( rp == null ) _stateStorage.RegisterPwm = new RegisterPwmRow();
-                    _stateStorage.RegisterPwm.Duty = modifyHigh( _stateStorage.RegisterPwm.Duty, bb );
+                    _stateStorage.RegisterPwm.Duty = modifyHigh( _stateStorage.RegisterPwm.Duty, dutyHigh );
                     _stateStorage.RegisterPwm.BRK = brk;
                     if( OnRegisterPwmChanged != null ) OnRegisterPwmChanged( this, new CommandEventArgs<RegisterPwmRow>( _stateStorage.RegisterPwm ) );
                 }
