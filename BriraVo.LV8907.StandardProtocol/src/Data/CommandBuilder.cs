@@ -245,11 +245,11 @@ namespace BriraVo.LV8907.StandardProtocol.Data
         {
             // Unused payload positions keep their initial value and still count toward the
             // checksum.
-            var bytes = ByteHelper.GetZeroFullFilledArray(11);
+            var bytes = ByteHelper.GetZeroFullFilledArray((int)CommandLength.BasicLength);
             bytes[0] = (byte)code;
-            // 0x0B is 11, the size of the frame built here. It does not grow when a block is
+            // BasicLength is 11, the size of the frame built here. It does not grow when a block is
             // appended.
-            bytes[1] = 0x0B;
+            bytes[1] = (byte)CommandLength.BasicLength;
             var item = new CommandFrame
             {
                 Bytes = bytes
@@ -259,9 +259,7 @@ namespace BriraVo.LV8907.StandardProtocol.Data
 
         private static void SetCheckSum(CommandFrame item)
         {
-            var tempBytes = item.Bytes;
-            tempBytes[tempBytes.Length - 1] = ByteHelper.GetChecksum(tempBytes.Take(tempBytes.Length - 1).ToArray());
-            item.Bytes = tempBytes;
+            item.Bytes[item.Bytes.Length - 1] = ByteHelper.GetChecksum(item.Bytes.Take(item.Bytes.Length - 1).ToArray());
         }
     }
 }

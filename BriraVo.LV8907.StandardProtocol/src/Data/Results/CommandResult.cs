@@ -42,7 +42,7 @@ namespace BriraVo.LV8907.StandardProtocol.Data.Results
 
         public UInt32 GetBytes()
         {
-            return (UInt32)(Result[2]);
+            return Result[2];
         }
 
         public UInt32 GetStartAddr()
@@ -53,19 +53,19 @@ namespace BriraVo.LV8907.StandardProtocol.Data.Results
 
         public byte GetData0()
         {
-            return (byte)(Result[5]);
+            return Result[5];
         }
         public byte GetData1()
         {
-            return (byte)(Result[6]);
+            return Result[6];
         }
         public byte GetData2()
         {
-            return (byte)(Result[7]);
+            return Result[7];
         }
         public byte GetData3()
         {
-            return (byte)(Result[8]);
+            return Result[8];
         }
     }
 }
