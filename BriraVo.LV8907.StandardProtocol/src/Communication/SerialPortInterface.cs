@@ -191,7 +191,7 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         public void OTPWrite(IList<IRegisterItem> items, uint mrodlAddress, uint mrorbAddress)
         {
             //activate SPI
-            var result = Send(CommandBuilder.GetSpi(SpiState.Active).Bytes);
+            Send(CommandBuilder.GetSpi(SpiState.Active).Bytes);
             // Waits after enabling SPI before the first register write.
             Thread.Sleep(750);
 
@@ -212,12 +212,12 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                             "OTP write exception, address: {0}, data: {1}", registerItem.Address, registerItem.Data));
                 }
 
-                var resultg = Send(CommandBuilder.GetStatusRead().Bytes);
+                var statusReply = Send(CommandBuilder.GetStatusRead().Bytes);
                 Thread.Sleep(100);
                 // Byte 4 of the status reply is decoded into GSDAT items; a null reply here throws
                 // NullReferenceException.
-                var itemsg = GSDATHelper.TranslateToGSDATItems(resultg[4]);
-                var obsy = itemsg.Single(e => e.Name == typeof (OBSY).Name).Value;
+                var gsdatItems = GSDATHelper.TranslateToGSDATItems(statusReply[4]);
+                var obsy = gsdatItems.Single(e => e.Name == typeof (OBSY).Name).Value;
                 // OBSY still set after a group is treated as the chip not finishing the write in
                 // time.
                 if (obsy == 1)

@@ -13,16 +13,16 @@ namespace BriraVo.LV8907.StandardProtocol.Helpers
         /// </summary>
         public static byte GetUpdatedByteRange(INamedRange range, byte value = 0, byte currentValue = 0)
         {
-            var array = new BitArray(new byte[] {currentValue});
-            var newArray = new BitArray(new [] { value });
+            var currentBits = new BitArray(new byte[] {currentValue});
+            var valueBits = new BitArray(new [] { value });
             var j = 0;
             for (var i = range.StartIndex; i <= range.EndIndex; i++)
             {
-                array[i] = newArray[j];
+                currentBits[i] = valueBits[j];
                 j++;
             }
 
-            return ByteHelper.BitArrayToByte(array);
+            return ByteHelper.BitArrayToByte(currentBits);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             _cts = new CancellationTokenSource();
             // Not given the token: a Stop that comes before the task starts must still find the
             // loop's Set, so the loop always runs and sees the cancel itself.
-            Task.Run(new Action(Action));
+            Task.Run(PollLoop);
         }
 
         public void Stop()
@@ -42,7 +42,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                 _mre.WaitOne();
         }
 
-        private void Action()
+        private void PollLoop()
         {
             _loopThreadId = Thread.CurrentThread.ManagedThreadId;
             try

@@ -14,15 +14,15 @@ namespace BriraVo.LV8907.StandardProtocol.Data.Results
         public List<RegisterRow> GetRegisterPairs()
         {
             var address = 0U;
-            var list = new List<RegisterRow>();
+            var rows = new List<RegisterRow>();
             var isFirst = true;
             var isSecond = false;
             // The first 12 bytes are header and are skipped; this depends on the reply holding at
             // least 12 bytes.
-            var list2 = Result.Skip(12).ToList();
+            var registerBytes = Result.Skip(12).ToList();
             // The last byte is left out of parsing; if the count after it is not a multiple of
             // three, the final row keeps its default Data.
-            foreach (var b in list2.Take(list2.Count - 1))
+            foreach (var b in registerBytes.Take(registerBytes.Count - 1))
                 if (isFirst)
                 {
                     address = b;
@@ -32,7 +32,7 @@ namespace BriraVo.LV8907.StandardProtocol.Data.Results
                 else if (isSecond)
                 {
                     address |= (uint) (b << 8);
-                    list.Add(new RegisterRow
+                    rows.Add(new RegisterRow
                     {
                         Address = address
                     });
@@ -43,12 +43,12 @@ namespace BriraVo.LV8907.StandardProtocol.Data.Results
                 {
                     // Data goes into the row added by the address bytes just before it, so the
                     // order within a triple must stay address low, address high, data.
-                    list.Last().Data = b;
+                    rows.Last().Data = b;
                     isFirst = true;
                     isSecond = false;
                 }
 
-            return list;
+            return rows;
         }
 
         public DiagState GetStatus()
