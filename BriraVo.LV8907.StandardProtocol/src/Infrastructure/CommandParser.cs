@@ -116,15 +116,15 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                 case CommandCode.Pwm:
                     {
                         PWMState state;
-                        short fr;
+                        short frequency;
                         short duty;
                         // Frequency and duty are decimal shorts, -32768 to 32767.
                         if (args.Length < 4 || !Enum.TryParse(args[1].ToLower(), true, out state) ||
-                            !short.TryParse(args[2].ToLower(), out fr) || !short.TryParse(args[3].ToLower(), out duty))
+                            !short.TryParse(args[2].ToLower(), out frequency) || !short.TryParse(args[3].ToLower(), out duty))
                         {
                             throw new ArgumentException("Pwm Command must have 3 arguments: pwm [PwmState] [Freq] [Duty]");
                         }
-                        _platformStateManager.Pwm(state, fr, duty);
+                        _platformStateManager.Pwm(state, frequency, duty);
                     }
                     break;
                 // Reached by numeric command text that names no handled member.
@@ -135,14 +135,14 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             return true;
         }
 
-        private bool ParseHexByte(string addr, out byte bAddr)
+        private bool ParseHexByte(string text, out byte value)
         {
-            bAddr = 0;
+            value = 0;
             // Length of at least 3 rejects a bare prefix such as "0x"; so does a digit that is not
             // hex.
-            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x") || !addr.Split('x')[1].All(Uri.IsHexDigit)) return false;
+            if (text.Length < 3 || !text.StartsWith("0x") && !text.StartsWith("x") || !text.Split('x')[1].All(Uri.IsHexDigit)) return false;
             // Only the first byte is kept: "0x1234" gives 0x12.
-            bAddr = StringToByteArray(addr.Split('x')[1])[0];
+            value = StringToByteArray(text.Split('x')[1])[0];
             return true;
         }
         private bool ParseHexUint(string addr, out uint bAddr)

@@ -153,8 +153,6 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
         public BitByteRegister GetBitByteRegisterFromRegisters(IList<RegisterRow> registers, string namedRange)
         {
 
-            var readValues = new List<BitByteRegister>();
-
             foreach (var row in registers)
             {
                 // Of the registers configured at the address, the one that declares the named

@@ -131,17 +131,17 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
         /// Receives raw text published on ConsoleCommandEvent. The text is split on single spaces
         /// and the tokens go to the parser, so "a  b" yields an empty token between the two spaces.
         /// </summary>
-        private void OnConsoleInput(string obj)
+        private void OnConsoleInput(string input)
         {
             // Anything under four characters is rejected before parsing, so a command such as
             // "abc" only produces a log line. A null or empty input is caught here before the
             // Length check runs.
-            if (string.IsNullOrEmpty(obj) || obj.Length < 4)
+            if (string.IsNullOrEmpty(input) || input.Length < 4)
             {
                 // Rejected input is logged with LogEventStatus.Success, the same status used for
                 // normal updates, so a log consumer cannot tell it apart by status alone.
                 _eventAggregator.GetEvent<LogEvent>().Publish(
-          new LogEventData(string.Format("Command is incorrect: {0}", obj),
+          new LogEventData(string.Format("Command is incorrect: {0}", input),
                            LogEventStatus.Success));
 
                 return;
@@ -150,12 +150,12 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             {
                 // Only ArgumentException from the parser is caught and logged. Any other exception
                 // type is not caught here and passes to whoever published the console event.
-                _commandParser.TranslateCommand(obj.Split(' '));
+                _commandParser.TranslateCommand(input.Split(' '));
             }
             catch (ArgumentException ex)
             {
                 _eventAggregator.GetEvent<LogEvent>().Publish(
-          new LogEventData(string.Format("Command \"{0}\" is incorrect: {1}", obj, ex.Message),
+          new LogEventData(string.Format("Command \"{0}\" is incorrect: {1}", input, ex.Message),
                            LogEventStatus.Success));
             }
         }
