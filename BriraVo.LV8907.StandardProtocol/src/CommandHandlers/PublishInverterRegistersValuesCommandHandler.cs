@@ -35,41 +35,41 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
             // snapshot.
             var registerRows = _platformStateManager.GetCurentState().Registers.RegisterRows.ToList();
 
-            var bitByteRs = _commandTranslator.TranslateAllRegisters(registerRows).ToList();
+            var bitByteRegisters = _commandTranslator.TranslateAllRegisters(registerRows).ToList();
 
             // All registers are translated, not just inverter ones; the name chain below is the
             // only filter, and unmatched names publish nothing.
-            foreach (var reg in bitByteRs)
+            foreach (var reg in bitByteRegisters)
             {
-                var value = reg.NamedRangeName;
+                var rangeName = reg.NamedRangeName;
                 // A match is by exact, case sensitive type name equality, so each listed type name
                 // must equal the range name produced by the translator.
-                if (value == typeof(SLMD).Name) PublishEvent<SLMD>(reg.Value);
-                else if (value == typeof(WINDSEL).Name) PublishEvent<WINDSEL>(reg.Value);
-                else if (value == typeof(MSKRSTNUM0_INI).Name) PublishEvent<MSKRSTNUM0_INI>(reg.Value);
-                else if (value == typeof(MSKRSTNUM1_INI).Name) PublishEvent<MSKRSTNUM1_INI>(reg.Value);
-                else if (value == typeof(MSKRST0_6).Name) PublishEvent<MSKRST0_6>(reg.Value);
-                else if (value == typeof(MSKRST1_6).Name) PublishEvent<MSKRST1_6>(reg.Value);
-                else if (value == typeof(MSKRSTNUM0_THR).Name) PublishEvent<MSKRSTNUM0_THR>(reg.Value);
-                else if (value == typeof(MSKRSTNUM1_THR).Name) PublishEvent<MSKRSTNUM1_THR>(reg.Value);
-                else if (value == typeof(MSKRSTNUM0_TWO).Name) PublishEvent<MSKRSTNUM0_TWO>(reg.Value);
-                else if (value == typeof(MSKRSTNUM1_TWO).Name) PublishEvent<MSKRSTNUM1_TWO>(reg.Value);
-                else if (value == typeof(MSKRSTNUM0_ONE).Name) PublishEvent<MSKRSTNUM0_ONE>(reg.Value);
-                else if (value == typeof(MSKRSTNUM1_ONE).Name) PublishEvent<MSKRSTNUM1_ONE>(reg.Value);
-                else if (value == typeof(FDTI).Name) PublishEvent<FDTI>(reg.Value);
-                else if (value == typeof(LASET_L).Name) PublishEvent<LASET_L>(reg.Value);
-                else if (value == typeof(LASET_H).Name) PublishEvent<LASET_H>(reg.Value);
-                else if (value == typeof(LASET_LIM).Name) PublishEvent<LASET_LIM>(reg.Value);
-                else if (value == typeof(CLSEL).Name) PublishEvent<CLSEL>(reg.Value);
-                else if (value == typeof(OCSEL).Name) PublishEvent<OCSEL>(reg.Value);
-                else if (value == typeof(CLMASK).Name) PublishEvent<CLMASK>(reg.Value);
-                else if (value == typeof(OCMASK).Name) PublishEvent<OCMASK>(reg.Value);
-                else if (value == typeof(CLDWNOFF).Name) PublishEvent<CLDWNOFF>(reg.Value);
-                else if (value == typeof(CLMSPD).Name) PublishEvent<CLMSPD>(reg.Value);
-                else if (value == typeof(SROFFT).Name) PublishEvent<SROFFT>(reg.Value);
-                else if (value == typeof(CRMASK).Name) PublishEvent<CRMASK>(reg.Value);
-                else if (value == typeof(ATSYNCOFF).Name) PublishEvent<ATSYNCOFF>(reg.Value);
-                else if (value == typeof(SYNCEN).Name) PublishEvent<SYNCEN>(reg.Value);
+                if (rangeName == typeof(SLMD).Name) PublishEvent<SLMD>(reg.Value);
+                else if (rangeName == typeof(WINDSEL).Name) PublishEvent<WINDSEL>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM0_INI).Name) PublishEvent<MSKRSTNUM0_INI>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM1_INI).Name) PublishEvent<MSKRSTNUM1_INI>(reg.Value);
+                else if (rangeName == typeof(MSKRST0_6).Name) PublishEvent<MSKRST0_6>(reg.Value);
+                else if (rangeName == typeof(MSKRST1_6).Name) PublishEvent<MSKRST1_6>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM0_THR).Name) PublishEvent<MSKRSTNUM0_THR>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM1_THR).Name) PublishEvent<MSKRSTNUM1_THR>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM0_TWO).Name) PublishEvent<MSKRSTNUM0_TWO>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM1_TWO).Name) PublishEvent<MSKRSTNUM1_TWO>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM0_ONE).Name) PublishEvent<MSKRSTNUM0_ONE>(reg.Value);
+                else if (rangeName == typeof(MSKRSTNUM1_ONE).Name) PublishEvent<MSKRSTNUM1_ONE>(reg.Value);
+                else if (rangeName == typeof(FDTI).Name) PublishEvent<FDTI>(reg.Value);
+                else if (rangeName == typeof(LASET_L).Name) PublishEvent<LASET_L>(reg.Value);
+                else if (rangeName == typeof(LASET_H).Name) PublishEvent<LASET_H>(reg.Value);
+                else if (rangeName == typeof(LASET_LIM).Name) PublishEvent<LASET_LIM>(reg.Value);
+                else if (rangeName == typeof(CLSEL).Name) PublishEvent<CLSEL>(reg.Value);
+                else if (rangeName == typeof(OCSEL).Name) PublishEvent<OCSEL>(reg.Value);
+                else if (rangeName == typeof(CLMASK).Name) PublishEvent<CLMASK>(reg.Value);
+                else if (rangeName == typeof(OCMASK).Name) PublishEvent<OCMASK>(reg.Value);
+                else if (rangeName == typeof(CLDWNOFF).Name) PublishEvent<CLDWNOFF>(reg.Value);
+                else if (rangeName == typeof(CLMSPD).Name) PublishEvent<CLMSPD>(reg.Value);
+                else if (rangeName == typeof(SROFFT).Name) PublishEvent<SROFFT>(reg.Value);
+                else if (rangeName == typeof(CRMASK).Name) PublishEvent<CRMASK>(reg.Value);
+                else if (rangeName == typeof(ATSYNCOFF).Name) PublishEvent<ATSYNCOFF>(reg.Value);
+                else if (rangeName == typeof(SYNCEN).Name) PublishEvent<SYNCEN>(reg.Value);
             }
         }
 

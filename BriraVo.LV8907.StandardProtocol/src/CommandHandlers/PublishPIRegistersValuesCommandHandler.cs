@@ -34,17 +34,17 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
             // A list copy of the rows fixes one state snapshot for the translation below.
             var registerRows = _platformStateManager.GetCurentState().Registers.RegisterRows.ToList();
 
-            var bitByteRs = _commandTranslator.TranslateAllRegisters(registerRows).ToList();
+            var bitByteRegisters = _commandTranslator.TranslateAllRegisters(registerRows).ToList();
 
             // Every translated field is examined, but only the four control loop names publish;
             // others are ignored.
-            foreach (var reg in bitByteRs)
+            foreach (var reg in bitByteRegisters)
             {
-                var value = reg.NamedRangeName;
-                if (value == typeof(PX).Name) PublishEvent<PX>(reg.Value);
-                else if (value == typeof(PG).Name) PublishEvent<PG>(reg.Value);
-                else if (value == typeof(IX).Name) PublishEvent<IX>(reg.Value);
-                else if (value == typeof(IG).Name) PublishEvent<IG>(reg.Value);
+                var rangeName = reg.NamedRangeName;
+                if (rangeName == typeof(PX).Name) PublishEvent<PX>(reg.Value);
+                else if (rangeName == typeof(PG).Name) PublishEvent<PG>(reg.Value);
+                else if (rangeName == typeof(IX).Name) PublishEvent<IX>(reg.Value);
+                else if (rangeName == typeof(IG).Name) PublishEvent<IG>(reg.Value);
             }
         }
 
