@@ -285,12 +285,12 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
         /// First throws InvalidOperationException if an item address is missing from the dump,
         /// rather than returning false.
         /// </summary>
-        private static bool CompareItems(IEnumerable<IRegisterItem> items, IEnumerable<RegisterRow> resultMulti)
+        private static bool CompareItems(IEnumerable<IRegisterItem> items, IEnumerable<RegisterRow> registerRows)
         {
             return
                 items.All(
                     registerItem =>
-                        resultMulti.First(e => e.Address == registerItem.Address).Data == registerItem.Data);
+                        registerRows.First(e => e.Address == registerItem.Address).Data == registerItem.Data);
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             // Output is always three bytes: address low byte, address high byte, then the full
             // register byte with only the named range replaced. With no state row for this
             // address, the other bits merge against 0.
-            var byteData = new[] { addressLoByte, addressHiByte, RegistersHelper.GetUpdatedByteRange(namedRegister, value, stateRegister?.Data ?? 0x0) };
-            return byteData;
+            return new[] { addressLoByte, addressHiByte, RegistersHelper.GetUpdatedByteRange(namedRegister, value, stateRegister?.Data ?? 0x0) };
         }
 
         /// <summary>
