@@ -11,7 +11,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
       
         public MCUPWMView()
         {
-            // Loads the markup from PWMView.xaml; omitting it leaves the view unbuilt.
+            // Loads the markup from MCUPWMView.xaml; omitting it leaves the view unbuilt.
             this.InitializeComponent();
         }      
         #endregion
