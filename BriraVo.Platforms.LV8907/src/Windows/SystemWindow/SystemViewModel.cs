@@ -2,8 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
-using Unity;
-using BriraVo.Common.Behaviors;
 using BriraVo.Common.Infrastructure;
 using BriraVo.Platforms.LV8907.Commands;
 using BriraVo.Platforms.LV8907.Data;
@@ -13,19 +11,6 @@ using Prism.Events;
 
 namespace BriraVo.Platforms.LV8907.Windows.SystemWindow
 {
-    /// <summary>
-    ///     Interaction logic for SystemView.xaml
-    /// </summary>
-    public partial class SystemView : INotifyFocus
-    {
-        [Dependency]
-        public IEventAggregator EventAggregator { get; set; }
-
-        public void Focus()
-        {
-        }
-    }
-
     /// <summary>
     /// View model for the Demo tab; starts and stops a demo run on the device and tracks whether
     /// one is running.
