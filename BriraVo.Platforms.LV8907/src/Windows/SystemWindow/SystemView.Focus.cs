@@ -12,7 +12,7 @@ namespace BriraVo.Platforms.LV8907.Windows.SystemWindow
         [Dependency]
         public IEventAggregator EventAggregator { get; set; }
 
-        public void Focus()
+        public new void Focus()
         {
         }
     }
