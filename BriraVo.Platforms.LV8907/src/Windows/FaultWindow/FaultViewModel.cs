@@ -165,7 +165,7 @@ namespace BriraVo.Platforms.LV8907.Windows.FaultWindow
                 new TypedRegister { Type = typeof(THTH), Value = (byte)THTHRegister },
                 new TypedRegister { Type = typeof(TSTS), Value = (byte)TSTSRegister },
                 new TypedRegister { Type = typeof(WDTEN), Value = (byte)WDTENRegister },
-                new TypedRegister { Type = typeof(WDT), Value = (byte)WDTRegister },
+                new TypedRegister { Type = typeof(WDT), Value = WDTRegister },
                 new TypedRegister { Type = typeof(VCLVPEN), Value = (byte)VCLVPENRegister },
                 new TypedRegister { Type = typeof(CPEN), Value = (byte)CPENRegister },
                 new TypedRegister { Type = typeof(THWEN), Value = (byte)THWENRegister },
@@ -326,7 +326,7 @@ namespace BriraVo.Platforms.LV8907.Windows.FaultWindow
             else if (regName == typeof(WDTEN).Name)
                 WDTENRegister = (WDTEN)value;
             else if (regName == typeof(WDT).Name)
-                WDTRegister = (byte)value;
+                WDTRegister = value;
             else if (regName == typeof(VCLVPEN).Name)
                 VCLVPENRegister = (VCLVPEN)value;
             else if (regName == typeof(CPEN).Name)

@@ -433,21 +433,21 @@ namespace BriraVo.Platforms.LV8907.Windows.InverterWindow
                 new TypedRegister()
                 {
                     Type = typeof(LASET_L),
-                    Value = (byte)LASET_LRegister
+                    Value = LASET_LRegister
                 },
                 #endregion Write @"LASET_L"
                 #region Write @"LASET_H"
                 new TypedRegister()
                 {
                     Type = typeof(LASET_H),
-                    Value = (byte)LASET_HRegister
+                    Value = LASET_HRegister
                 },
                 #endregion Write @"LASET_H"
                 #region Write @"LASET_LIM"
                 new TypedRegister()
                 {
                     Type = typeof(LASET_LIM),
-                    Value = (byte)LASET_LIMRegister
+                    Value = LASET_LIMRegister
                 },
                 #endregion Write @"LASET_LIM"
                 #region Write @"WINDSEL"
@@ -531,7 +531,7 @@ namespace BriraVo.Platforms.LV8907.Windows.InverterWindow
                 new TypedRegister()
                 {
                     Type = typeof(FDTI),
-                    Value = (byte)FDTIRegister
+                    Value = FDTIRegister
                 },
                 #endregion Write @"FDTI"
                 #region Write @"CLMASK"

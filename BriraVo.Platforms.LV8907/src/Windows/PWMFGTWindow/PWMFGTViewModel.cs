@@ -115,8 +115,8 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
         {
             return new List<TypedRegister>
             {
-                new TypedRegister { Type = typeof(DUTY_L), Value=(byte)DUTY_LRegister },
-                new TypedRegister { Type = typeof(DUTY_H), Value=(byte)DUTY_HRegister },
+                new TypedRegister { Type = typeof(DUTY_L), Value=DUTY_LRegister },
+                new TypedRegister { Type = typeof(DUTY_H), Value=DUTY_HRegister },
                 new TypedRegister { Type = typeof(DWNSET), Value=(byte)DWNSETRegister },
                 new TypedRegister { Type = typeof(SPCFG), Value=(byte)SPCFGRegister },
                 new TypedRegister { Type = typeof(SCEN), Value=(byte)SCENRegister },
@@ -268,9 +268,9 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
         {
             var regName = typeof(T).Name;
             if (regName == typeof(DUTY_L).Name)
-                DUTY_LRegister = (byte)value;
+                DUTY_LRegister = value;
             else if (regName == typeof(DUTY_H).Name)
-                DUTY_HRegister = (byte)value;
+                DUTY_HRegister = value;
             else if (regName == typeof(TAG_L_0).Name)
                 TAG_LRegister = ((TAG_LRegister & 0x7F00) | (value & 0x00FFu));
             else if (regName == typeof(TAG_L_1).Name)
