@@ -156,7 +156,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
         /// </summary>
         private IEnumerable<TypedRegister> CreateRegistersCollection()
         {
-            var result = new List<TypedRegister>
+            return new List<TypedRegister>
             {
                 new TypedRegister
                 {
@@ -179,7 +179,6 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
                     Value = (byte)PWMINSELRegister
                 }
             };
-            return result;
         }
        
         public override string Header
@@ -197,12 +196,12 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
             base.UpdateAction();
             // The edited frequency is what gets sent. The displayed Frequency is set back to the
             // value captured at the last unsubscribe.
-            var prevFreq = Frequency;
+            var editedFrequency = Frequency;
             Frequency = prevFrequency;
             // Sent in this order: the register group, then PWM state, frequency and duty cycle,
             // then brake and duty input.
             _currentPlatform.Send(new SetRegistersGroupValuesCommand(CreateRegistersCollection().ToList()));
-            _currentPlatform.Send(new SetPWMCommand(PWMState, prevFreq, DutyCycle));
+            _currentPlatform.Send(new SetPWMCommand(PWMState, editedFrequency, DutyCycle));
             _currentPlatform.Send(new SetRegisterPWMCommand(BRKRegister, PWMDTINRegister));
         }
 
@@ -273,7 +272,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
             {
                 // Only the two low bits of value survive, moved into bits 8-9. For example, 0x2AB
                 // with value 0x01 gives 0x1AB.
-                PWMDTINRegister = (PWMDTINRegister & 0xFF) | ((uint)((uint)value << 8) & 0x300);
+                PWMDTINRegister = (PWMDTINRegister & 0xFF) | (((uint)value << 8) & 0x300);
                 return;
             }
             if (type == typeof(BRK).Name)
