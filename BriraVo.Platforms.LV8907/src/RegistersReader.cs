@@ -45,7 +45,7 @@ namespace BriraVo.Platforms.LV8907
                     return emptyList;
                 }
             
-                var Configuration = new List<IRegisterItem>();
+                var items = new List<IRegisterItem>();
                 // Starts at 1 to skip the header; messages report i + 1 so that line numbers count
                 // from one.
                 for (int i = 1; i < data.Length; i++)
@@ -74,14 +74,14 @@ namespace BriraVo.Platforms.LV8907
                         return emptyList;
                     }
 
-                    Configuration.Add(new RegisterItem()
+                    items.Add(new RegisterItem()
                     {
                         Address = addressVal.Value,
                         Data = val.Value
                     });
                 }
 
-                return Configuration;
+                return items;
             }
             catch
             {
