@@ -64,21 +64,21 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
             if (_numberOfPoles < 2)
                 _numberOfPoles = 2; 
 
-            int dev;
+            int electricalRpm;
             if (code <= CodeMin)
-                dev = 400;
+                electricalRpm = 400;
             else if (code <= 68)
-                dev = code * 200 - 400;
+                electricalRpm = code * 200 - 400;
             else if (code <= 79)
-                dev = (code - 68) * 400 + 13200;
+                electricalRpm = (code - 68) * 400 + 13200;
             else if (code <= 87)
-                dev = (code - 79) * 800 + 17600;
+                electricalRpm = (code - 79) * 800 + 17600;
             else if (code <= CodeMax)
-                dev = (code - 87) * 2000 + 24000;
+                electricalRpm = (code - 87) * 2000 + 24000;
             else
-                dev = 40000;
+                electricalRpm = 40000;
 
-            return (int)(dev / (_numberOfPoles / 2.0)); 
+            return (int)(electricalRpm / (_numberOfPoles / 2.0)); 
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMFGTWindow
 
 
             // Anything above 40000 saturates at the top code.
-            return 95;
+            return CodeMax;
 
         }
     }
