@@ -22,7 +22,7 @@ namespace BriraVo.Platforms.LV8907.RegistersConverters
                 numberOfPole = 2;
             }
             // Example: 6 poles gives divide 3, so raw 1000 shows Math.Round(2 * 1000 / 3) = 667.
-            double divide = (double)numberOfPole / 2.0;
+            double divide = numberOfPole / 2.0;
             Int16 result = System.Convert.ToInt16(value, culture.NumberFormat);
             // Raw values of 20000 or more all show the ceiling 40000 / divide.
             return result >= 20000 ? Math.Round(40000 / divide, 0) : Math.Round(Multiplier * result / divide, 0);
@@ -36,7 +36,7 @@ namespace BriraVo.Platforms.LV8907.RegistersConverters
             {
                 numberOfPole = 2;
             }
-            double divide = (double)numberOfPole / 2.0;
+            double divide = numberOfPole / 2.0;
             double result = System.Convert.ToDouble(value, culture.NumberFormat);
             result = result * divide;
             // Once scaled by divide, input of 40000 or more is written as 32767, the Int16
