@@ -53,35 +53,35 @@ namespace BriraVo.Platforms.LV8907.Windows.PIWindow
             int pow;
             // Picks the smallest exponent for which the mantissa 8 × preset / 2^X is at most 8, so
             // every preset of the table finds its own row. Example: for preset 7, log2 7 ≈ 2.81
-            // rounds up to 3, so pow is 8, codeG is (7 + 0.5) truncated to 7, the lookup G is
+            // rounds up to 3, so pow is 8, mantissa is (7 + 0.5) truncated to 7, the lookup G is
             // 8 − 7 = 1, and the row is 35.
-            var log = (int)Math.Ceiling(Math.Log(preset) / Math.Log(2));
-            log = log > 6 ? 6 : log;
+            var exponent = (int)Math.Ceiling(Math.Log(preset) / Math.Log(2));
+            exponent = exponent > 6 ? 6 : exponent;
 
             // Values up to 0.9375 fit the X = 0 rows. At 0.9375 the mantissa 7.5 + 0.5 reaches 8,
             // wraps to 0 and is reset to 8, which gives row 12 (preset 1).
             if (preset > 0.9375)
             {
-                pow = (int)Math.Pow(2, log);
+                pow = (int)Math.Pow(2, exponent);
             }
             else
             {
                 pow = 1;
             }
 
-            var codeG = (int)((((8 * preset) / pow) + 0.5) % 8);
+            var mantissa = (int)((((8 * preset) / pow) + 0.5) % 8);
             // Zero here means the mantissa rounded up to a full 8, which the table stores as G 0
             // after the flip below.
-            if (codeG == 0)
+            if (mantissa == 0)
             {
-                codeG = 8;
+                mantissa = 8;
             }
 
             var codeX = (byte)(Math.Log(pow) / Math.Log(2));
             // Table G counts down from 8, so the mantissa is flipped before the lookup.
-            var codeE = (byte)(8 - codeG);
+            var codeG = (byte)(8 - mantissa);
 
-            return this.GetItem(codeX, codeE);
+            return this.GetItem(codeX, codeG);
         }
 
         /// <summary>
