@@ -43,7 +43,7 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
         /// <summary>
         /// Scale factor used only by the Icc conversion in ADCChanged.
         /// </summary>
-        private const double P = 0.0025024437927664;
+        private const double IccFactor = 0.0025024437927664;
 
         #region Private fields and services
         private readonly IPlatformConfiguration _platformConfiguration;
@@ -541,7 +541,7 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
                 _th = data.Th;
                 // Rounded to 8 places because the values are small: with a 10 mΩ sense resistor,
                 // a raw 600 gives 2.50244379.
-                _thCalculated = Math.Round(P * _th / 60 / _rcs, 8);
+                _thCalculated = Math.Round(IccFactor * _th / 60 / _rcs, 8);
             }
 
             if (_rf != data.Rf)
@@ -620,7 +620,7 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
             // does not revive it.
             _cts = new CancellationTokenSource();
             var token = _cts.Token;
-            Task.Run(() => Action(token), token);
+            Task.Run(() => SampleLoop(token), token);
         }
 
         private void Stop()
@@ -630,7 +630,7 @@ namespace BriraVo.Platforms.LV8907.CommonWindows.Charts
         }
         #endregion
 
-        private void Action(CancellationToken token)
+        private void SampleLoop(CancellationToken token)
         {
             var timestamp = DateTime.Now;
 
