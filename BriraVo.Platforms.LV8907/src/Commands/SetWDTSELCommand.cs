@@ -9,9 +9,9 @@ namespace BriraVo.Platforms.LV8907.Commands
     {
         public uint wdtsel { get; private set; }
 
-        public SetWDTSELCommand(uint wwdtsel)
+        public SetWDTSELCommand(uint wdtsel)
         {
-            this.wdtsel = wwdtsel;
+            this.wdtsel = wdtsel;
         }
     }
 }
