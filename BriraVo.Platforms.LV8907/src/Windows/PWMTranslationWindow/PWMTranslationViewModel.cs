@@ -119,18 +119,18 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMTranslationWindow
         /// </summary>
         private void ChangeRegisterAction(System.Enum obj)
         {
-            string regGenericName = obj.GetType().Name;
-            if (regGenericName == typeof (SSCGEN).Name)
+            string typeName = obj.GetType().Name;
+            if (typeName == typeof (SSCGEN).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGEN), (byte)SSCGENRegister));
-            if (regGenericName == typeof(SSCGCN).Name)
+            if (typeName == typeof(SSCGCN).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGCN), (byte)SSCGCNRegister));
-            if (regGenericName == typeof(SSCGDS).Name)
+            if (typeName == typeof(SSCGDS).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(SSCGDS), (byte)SSCGDSRegister));
-            if (regGenericName == typeof(FRMD).Name)
+            if (typeName == typeof(FRMD).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(FRMD), (byte)FRMDRegister));
-            if (regGenericName == typeof(REGSEL).Name)
+            if (typeName == typeof(REGSEL).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(REGSEL), (byte)REGSELRegister));
-            if (regGenericName == typeof(VCEN).Name)
+            if (typeName == typeof(VCEN).Name)
                 _currentPlatform.Send(new ChangeEnumBasedRegisterValueCommand(typeof(VCEN), (byte)VCENRegister));
         }
 
@@ -174,34 +174,34 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMTranslationWindow
         /// </summary>
         private void RegisterValueChanged<T>(byte value)
         {
-            string regGenericName = typeof(T).Name;
+            string typeName = typeof(T).Name;
 
-            if (regGenericName == typeof(SSCGEN).Name)
+            if (typeName == typeof(SSCGEN).Name)
                 {
                     SSCGENRegister = (SSCGEN) value; 
                     return;
                 }
-             if (regGenericName == typeof(SSCGCN).Name)
+             if (typeName == typeof(SSCGCN).Name)
             {
                 SSCGCNRegister = (SSCGCN) value;
                 return;
             }
-             if (regGenericName == typeof(SSCGDS).Name)
+             if (typeName == typeof(SSCGDS).Name)
             {
                 SSCGDSRegister = (SSCGDS) value;
                 return;
             }
-             if (regGenericName == typeof(FRMD).Name)
+             if (typeName == typeof(FRMD).Name)
             {
                 FRMDRegister = (FRMD) value;
                 return;
             }
-             if (regGenericName == typeof(REGSEL).Name)
+             if (typeName == typeof(REGSEL).Name)
             {
                 REGSELRegister = (REGSEL) value;
                 return;
             }
-             if (regGenericName == typeof(VCEN).Name)
+             if (typeName == typeof(VCEN).Name)
                  VCENRegister = (VCEN) value;
         }
     }
