@@ -10,7 +10,7 @@ namespace BriraVo.Platforms.LV8907.Windows.SystemWindow
     public partial class SystemView : View
     {
         /// <summary>
-        /// The markup has no content, so this view shows nothing.
+        /// Loads the Demo tab's markup and its bindings to the view model.
         /// </summary>
         public SystemView()
         {
