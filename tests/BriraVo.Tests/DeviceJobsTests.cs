@@ -119,7 +119,7 @@ namespace BriraVo.Tests
             _program.Send(new SetPWMCommand(true, 300, 45.5));
             pwm.Wait();
 
-            var registerPwm = _program.Expect<RegisterPWMChangedEvent, RegisterPWMData>(data => data.IsBrakeEnabe && data.DutyCycle == 0x123);
+            var registerPwm = _program.Expect<RegisterPWMChangedEvent, RegisterPWMData>(data => data.IsBrakeEnabled && data.DutyCycle == 0x123);
             _program.Send(new SetRegisterPWMCommand(true, 0x123));
             registerPwm.Wait();
             _program.WaitRegister(0x301, data => data == 0x23);

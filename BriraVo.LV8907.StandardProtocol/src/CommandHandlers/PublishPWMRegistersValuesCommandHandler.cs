@@ -50,7 +50,7 @@ namespace BriraVo.LV8907.StandardProtocol.CommandHandlers
             // from a different part of the stored state.
             _eventAggregator.GetEvent<RegisterPWMChangedEvent>().Publish(new RegisterPWMData
             {
-                IsBrakeEnabe = currentState.RegisterPwm.BRK == BRKState.Enable,
+                IsBrakeEnabled = currentState.RegisterPwm.BRK == BRKState.Enable,
                 DutyCycle = currentState.RegisterPwm.Duty
             });
 

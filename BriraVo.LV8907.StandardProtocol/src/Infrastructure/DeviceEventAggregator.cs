@@ -221,11 +221,11 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
 
         private void PlatformStateManagerOnRegisterPwmChanged(object sender, CommandEventArgs<RegisterPwmRow> commandEventArgs)
         {
-            // IsBrakeEnabe is true only for BRKState.Enable. The log message below names BRK but
+            // IsBrakeEnabled is true only for BRKState.Enable. The log message below names BRK but
             // prints only the duty value.
             var data = new RegisterPWMData()
             {
-                IsBrakeEnabe = commandEventArgs.Data.BRK == BRKState.Enable,
+                IsBrakeEnabled = commandEventArgs.Data.BRK == BRKState.Enable,
                 DutyCycle = commandEventArgs.Data.Duty,
             };
             _eventAggregator.GetEvent<RegisterPWMChangedEvent>().Publish(data);

@@ -5,7 +5,7 @@ namespace BriraVo.Platforms.LV8907.Data
     /// </summary>
     public class RegisterPWMData
     {
-        public bool IsBrakeEnabe { get; set; }
+        public bool IsBrakeEnabled { get; set; }
         public uint DutyCycle { get; set; }
     }
 }

@@ -295,7 +295,7 @@ namespace BriraVo.Platforms.LV8907.Windows.PWMWindow
 
         private void RegisterPWMValueChanged(RegisterPWMData data)
         {
-            BRKRegister = data.IsBrakeEnabe;
+            BRKRegister = data.IsBrakeEnabled;
             PWMDTINRegister = data.DutyCycle;
         }
     }
