@@ -51,10 +51,10 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
                 // reply is passed on.
                 if (length > 0)
                 {
-                    var other = new byte[length];
+                    var rest = new byte[length];
 
-                    _serialPortInterface.ReadBytes(ref other, 0, length);
-                    result = result.Concat(other).ToArray();
+                    _serialPortInterface.ReadBytes(ref rest, 0, length);
+                    result = result.Concat(rest).ToArray();
                 }
 
                 if (DataRecieved != null)

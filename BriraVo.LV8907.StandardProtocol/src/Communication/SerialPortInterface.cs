@@ -97,11 +97,11 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
             // reading until size bytes have arrived.
             lock (_readSyncObject)
             {
-                var readed = 0;
+                var bytesRead = 0;
                 try
                 {
-                    while (readed < size)
-                        readed += _serialPort.Read(read, offset + readed, size - readed);
+                    while (bytesRead < size)
+                        bytesRead += _serialPort.Read(read, offset + bytesRead, size - bytesRead);
                 }
                 catch
                 {
@@ -265,11 +265,11 @@ namespace BriraVo.LV8907.StandardProtocol.Communication
             if (length <= 0)
                 throw new InvalidOperationException("Calculate master registers failed");
 
-            var other = new byte[length];
+            var rest = new byte[length];
 
             // Reads the rest of the dump outside the write lock, straight after Send has returned.
-            ReadBytes(ref other, 0, length);
-            readResult = readResult.Concat(other).ToArray();
+            ReadBytes(ref rest, 0, length);
+            readResult = readResult.Concat(rest).ToArray();
 
             var resultMulti = new RegisterResultMulti
             {

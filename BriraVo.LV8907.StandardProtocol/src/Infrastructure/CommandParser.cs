@@ -65,14 +65,14 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                 case CommandCode.RegisterRead:
                     {
                         string addr = args.Length > 1 ? args[1].ToLower() : string.Empty;
-                        uint bAddress;
+                        uint address;
                         // Addresses take hex with a "0x" or "x" prefix, otherwise decimal.
-                        if (ParseHexUint(addr, out bAddress))
-                            _platformStateManager.RegisterRead(bAddress);
+                        if (ParseHexUint(addr, out address))
+                            _platformStateManager.RegisterRead(address);
                         else
                         {
-                            if (uint.TryParse(addr, out bAddress))
-                                _platformStateManager.RegisterRead(bAddress);
+                            if (uint.TryParse(addr, out address))
+                                _platformStateManager.RegisterRead(address);
                             else
                                 throw new ArgumentException("RegisterRead Command must have 1 argument: RegisterRead [0x00 | x00 | 0]");
                         }
@@ -82,15 +82,15 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
                     {
                         string addr = args.Length > 1 ? args[1].ToLower() : string.Empty;
                         string data = args.Length > 2 ? args[2].ToLower() : string.Empty;
-                        uint bAddress;
+                        uint address;
                         byte bData;
                         // Data must fit a byte, so decimal data above 255 is rejected.
-                        bool  correctAddr = ParseHexUint(addr, out bAddress) || uint.TryParse(addr, out bAddress);
+                        bool  correctAddr = ParseHexUint(addr, out address) || uint.TryParse(addr, out address);
                         bool correctData = ParseHexByte(data, out bData) || byte.TryParse(data, out bData);
                         // If either value is missing or fails to parse, no write is sent and the
                         // command is reported as incorrect.
                         if (correctAddr && correctData)
-                            _platformStateManager.RegisterWrite(bAddress, bData);
+                            _platformStateManager.RegisterWrite(address, bData);
                         else
                             throw new ArgumentException("RegisterWrite Command must have 2 arguments: RegisterWrite [0x00 | x00 | 0] [0x00 | x00 | 0]");
                     }
@@ -145,13 +145,13 @@ namespace BriraVo.LV8907.StandardProtocol.Infrastructure
             value = StringToByteArray(text.Split('x')[1])[0];
             return true;
         }
-        private bool ParseHexUint(string addr, out uint bAddr)
+        private bool ParseHexUint(string text, out uint value)
         {
-            bAddr = 0x00;
-            if (addr.Length < 3 || !addr.StartsWith("0x") && !addr.StartsWith("x")) return false;
+            value = 0x00;
+            if (text.Length < 3 || !text.StartsWith("0x") && !text.StartsWith("x")) return false;
             // HexNumber does not accept a prefix, so the text after 'x' is parsed: "0xFF" gives
             // 255.
-            if (uint.TryParse(addr.Split('x')[1], System.Globalization.NumberStyles.HexNumber, null, out bAddr))
+            if (uint.TryParse(text.Split('x')[1], System.Globalization.NumberStyles.HexNumber, null, out value))
             {
                 return true;
             }
